@@ -1,0 +1,1252 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Security.Permissions;
+
+internal unsafe partial class Module1
+{
+    /// <summary>
+    /// Releases the point's index list at offset 12 and zeroes all three pointers. A second release
+    /// then sees a null buffer and frees nothing. The same pattern is repeated below for points,
+    /// faces at offset 68 and bare lists.
+    /// </summary>
+    internal static void baz(Point3D* point)
+    {
+        std.ey* indices;
+        indices = (std.ey*)((nint)point + 12);
+        if (*(int*)indices != 0)
+        {
+            biw((std._Container_base0*)indices);
+            delete((void*)(*(int*)indices));
+        }
+        (*(int*)indices) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
+    }
+    /// <summary>
+    /// Only the face's index list at offset 68 is reset to empty. The face's other fields are left
+    /// as they are.
+    /// </summary>
+    internal static Face* bba(Face* face)
+    {
+        std.ey* indices;
+        indices = (std.ey*)((nint)face + 68);
+        (*(int*)indices) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
+        return face;
+    }
+    internal static void bbb(Face* face)
+    {
+        std.ey* indices;
+        indices = (std.ey*)((nint)face + 68);
+        if (*(int*)indices != 0)
+        {
+            biw((std._Container_base0*)indices);
+            delete((void*)(*(int*)indices));
+        }
+        (*(int*)indices) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
+    }
+    internal static Point3D* bbc(Point3D* target, Point3D* source)
+    {
+        (*(float*)target) = (*(float*)source);
+        (*(float*)((nint)(target) + 4)) = (*(float*)((nint)(source) + 4));
+        (*(float*)((nint)(target) + 8)) = (*(float*)((nint)(source) + 8));
+        amc((std.ey*)((nint)target + 12), (std.ey*)((nint)source + 12));
+        return target;
+    }
+    internal static std.ey* bmw(std.ey* target, std.ey* _Right)
+    {
+        bbh(target, _Right);
+        return target;
+    }
+    internal static void bbe(std.he* vector, Point3D* first, Point3D* last)
+    {
+    }
+    /// <summary>
+    /// The iterator is a single 32-bit word holding the element address.
+    /// </summary>
+    internal static std.gk* bbf(std.gk* iterator, int* _Right)
+    {
+        (*(int*)iterator) = (int)_Right;
+        return iterator;
+    }
+    internal static int* bbg(std.gk* iterator)
+    {
+        return (int*)(*(int*)iterator);
+    }
+    /// <summary>
+    /// Move-assigns one int list into another. The target's buffer is released, the target takes
+    /// the source's three pointers, and the source is left empty, so each buffer keeps a single
+    /// owner.
+    /// </summary>
+    internal static void bbh(std.ey* target, std.ey* _Right)
+    {
+        // On self-assignment, the release step would free the very buffer the list is about to
+        // take back.
+        if (target != _Right)
+        {
+            if (*(int*)target != 0)
+            {
+                biw((std._Container_base0*)target);
+                delete((void*)(*(int*)target));
+            }
+            (*(int*)target) = 0;
+            (*(int*)((std.ey*)((nint)(target) + 4))) = 0;
+            (*(int*)((std.ey*)((nint)(target) + 8))) = 0;
+            bix((std._Container_base0*)target, (std._Container_base0*)_Right);
+            (*(int*)target) = (*(int*)_Right);
+            (*(int*)((std.ey*)((nint)(target) + 4))) = (*(int*)((std.ey*)((nint)(_Right) + 4)));
+            (*(int*)((std.ey*)((nint)(target) + 8))) = (*(int*)((std.ey*)((nint)(_Right) + 8)));
+            (*(int*)_Right) = 0;
+            (*(int*)((std.ey*)((nint)(_Right) + 4))) = 0;
+            (*(int*)((std.ey*)((nint)(_Right) + 8))) = 0;
+        }
+    }
+    /// <summary>
+    /// Appends *_Val to the int list. The list's first, last and end-of-capacity pointers are
+    /// stored as 32-bit ints at offsets 0, 4 and 8.
+    /// </summary>
+    internal static void bmx(std.ey* vector, int* _Val)
+    {
+        uint last;
+        bool inside;
+        last = (uint)(*(int*)((nint)vector + 4));
+        // The value may live inside this list's own storage, between first and last.
+        inside = (nuint)(nint)_Val < last && !((uint)(*(int*)vector) > (nuint)(nint)_Val);
+        if (inside)
+        {
+            // The element's index is kept instead of its address, so the value is read from
+            // wherever the storage is after apq runs. A value at index 3 sits 12 bytes past first.
+            nint index = ((nint)_Val - *(int*)vector) >> 2;
+            // The list is full when last equals end-of-capacity, and only then is apq asked for
+            // one more slot.
+            if ((int)last == *(int*)((nint)vector + 8))
+            {
+                apq(vector, 1u);
+            }
+            int* source = (int*)(index * 4 + *(int*)vector);
+            int* slot = (int*)(*(int*)((nint)vector + 4));
+            int* original = slot;
+            bool constructed = false;
+            try
+            {
+                if (slot != null)
+                {
+                    *slot = *source;
+                }
+                constructed = true;
+            }
+            finally
+            {
+                if (!constructed)
+                {
+                    delete((void*)original, (void*)slot);
+                }
+            }
+            *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
+        }
+        else
+        {
+            if ((int)last == *(int*)((nint)vector + 8))
+            {
+                apq(vector, 1u);
+            }
+            int* slot = (int*)(*(int*)((nint)vector + 4));
+            int* original = slot;
+            bool constructed = false;
+            try
+            {
+                if (slot != null)
+                {
+                    *slot = *_Val;
+                }
+                constructed = true;
+            }
+            finally
+            {
+                if (!constructed)
+                {
+                    delete((void*)original, (void*)slot);
+                }
+            }
+            *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
+        }
+    }
+    internal static std.ic* bbi(std.ey* vector, std.ic* allocator)
+    {
+        return allocator;
+    }
+    internal static Point3D* bbk(std.he* vector, std.fy _First, std.fy _Last, Point3D* _Ptr)
+    {
+        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+        std.fy last;
+        last = _Last;
+        std.fy first;
+        first = _First;
+        return ber(first, last, _Ptr, (std.ii*)((nint)vector + 12), tag);
+    }
+    /// <summary>
+    /// Rotates so that the record at _Mid becomes first. Returns where the old first record ended
+    /// up: with 5 records and _Mid at index 2, that is _First plus 3 records, or 84 bytes.
+    /// </summary>
+    internal static Point3D* bbl(Point3D* _First, Point3D* _Mid, Point3D* _Last)
+    {
+        if (_First != _Mid && _Mid != _Last)
+        {
+            bet(_First, _Mid, _Last, null, null);
+            _First = (Point3D*)(((nint)_Last - (nint)_Mid) / 28 * 28 + (nint)_First);
+        }
+        return _First;
+    }
+    internal static int* bbn(std.ey* vector, std.gk _First, std.gk _Last, int* _Ptr)
+    {
+        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+        std.gk last;
+        last = _Last;
+        std.gk first;
+        first = _First;
+        return bex(first, last, _Ptr, (std.ic*)((nint)vector + 12), tag);
+    }
+    internal static int* bbo(int* _First, int* _Mid, int* _Last)
+    {
+        if (_First != _Mid && _Mid != _Last)
+        {
+            bey(_First, _Mid, _Last, null, null);
+            // Same result for ints: the old first element moves forward by the element count from
+            // _Mid to _Last.
+            _First = (int*)(((nint)_Last - (nint)_Mid >> 2) * 4 + (nint)_First);
+        }
+        return _First;
+    }
+    /// <summary>
+    /// Three-way partition of a non-empty int range around a median pivot. On return, result holds
+    /// [pivotFirst, pivotLast): every value there equals the pivot, everything before it is smaller
+    /// and everything after is larger. Equality is tested only with two less-than comparisons. An
+    /// empty range would read outside the range at mid and _Last - 4.
+    /// </summary>
+    internal static std.kj* bbp(std.kj* result, int* _First, int* _Last)
+    {
+        int* mid = (int*)(((nint)_Last - (nint)_First >> 2) / 2 * 4 + (nint)_First);
+        // The last argument is _Last - 4 because bds treats its third pointer as the last element,
+        // not one past it.
+        bds(_First, mid, (int*)((nint)_Last - 4));
+        int* pivotFirst = mid;
+        int* pivotLast = (int*)((nint)mid + 4);
+        // Grows the equal band leftward over neighbours equal to the pivot, so a run of duplicates
+        // is settled before the main scan.
+        while (_First < pivotFirst)
+        {
+            int before = *(pivotFirst - 1);
+            int current = *pivotFirst;
+            if (before < current || current < before)
+            {
+                break;
+            }
+            pivotFirst = pivotFirst - 1;
+        }
+        while (pivotLast < _Last)
+        {
+            int current = *pivotLast;
+            int pivot = *pivotFirst;
+            if (current < pivot || pivot < current)
+            {
+                break;
+            }
+            pivotLast = pivotLast + 1;
+        }
+        int* greaterFirst = pivotLast;
+        int* lessLast = pivotFirst;
+        // Each pass runs greaterFirst right over larger values and lessLast left over smaller
+        // values. Equal values met on the way are swapped into the band's edges. The pass then
+        // stops at a misplaced value on one side or at an end.
+        while (true)
+        {
+            for (; greaterFirst < _Last; greaterFirst = greaterFirst + 1)
+            {
+                int value = *greaterFirst;
+                int pivot = *pivotFirst;
+                if (pivot < value)
+                {
+                    continue;
+                }
+                if (value < pivot)
+                {
+                    break;
+                }
+                // An equal value on the right is swapped to pivotLast, which widens the band by
+                // one while larger values stay behind greaterFirst.
+                int displaced = *pivotLast;
+                *pivotLast = value;
+                *greaterFirst = displaced;
+                pivotLast = pivotLast + 1;
+            }
+            for (; _First < lessLast; lessLast = lessLast - 1)
+            {
+                int value = *(lessLast - 1);
+                int pivot = *pivotFirst;
+                if (value < pivot)
+                {
+                    continue;
+                }
+                if (pivot < value)
+                {
+                    break;
+                }
+                // Mirror of the right scan: the band's left edge moves down one, and the equal
+                // value is swapped onto it.
+                pivotFirst = pivotFirst - 1;
+                int displaced = *pivotFirst;
+                *pivotFirst = *(lessLast - 1);
+                *(lessLast - 1) = displaced;
+            }
+            // With the left side exhausted, a smaller value found on the right must cross the
+            // band. The band shifts one place right and the smaller value lands just before it.
+            if (lessLast == _First)
+            {
+                if (greaterFirst == _Last)
+                {
+                    break;
+                }
+                // When pivotLast already equals greaterFirst the band touches the value, so the
+                // first swap would be a no-op and is skipped.
+                if (pivotLast != greaterFirst)
+                {
+                    int displaced = *pivotFirst;
+                    *pivotFirst = *pivotLast;
+                    *pivotLast = displaced;
+                }
+                pivotLast = pivotLast + 1;
+                int held = *pivotFirst;
+                *pivotFirst = *greaterFirst;
+                *greaterFirst = held;
+                pivotFirst = pivotFirst + 1;
+                greaterFirst = greaterFirst + 1;
+            }
+            else if (greaterFirst == _Last)
+            {
+                // Right side exhausted: a larger value found on the left crosses the band the same
+                // way, shifting the band one place left.
+                lessLast = lessLast - 1;
+                pivotFirst = pivotFirst - 1;
+                if (lessLast != pivotFirst)
+                {
+                    int displaced = *lessLast;
+                    *lessLast = *pivotFirst;
+                    *pivotFirst = displaced;
+                }
+                pivotLast = pivotLast - 1;
+                int held = *pivotFirst;
+                *pivotFirst = *pivotLast;
+                *pivotLast = held;
+            }
+            else
+            {
+                // Both scans stopped on misplaced values, so swapping them fixes both at once.
+                lessLast = lessLast - 1;
+                int held = *greaterFirst;
+                *greaterFirst = *lessLast;
+                *lessLast = held;
+                greaterFirst = greaterFirst + 1;
+            }
+        }
+        *(int*)result = (int)pivotFirst;
+        *(int*)((nint)result + 4) = (int)pivotLast;
+        return result;
+    }
+    /// <summary>
+    /// Heap-building is skipped for ranges of 0 or 1 ints, that is, 4 bytes or fewer.
+    /// </summary>
+    internal static void bbq(int* _First, int* _Last)
+    {
+        if (!(((uint)((_Last - _First) * 4) & 4294967292) <= 4))
+        {
+            bdw(_First, _Last, null, null);
+        }
+    }
+    internal static void bbr(int* _First, int* _Last)
+    {
+        bdx(_First, _Last);
+    }
+    internal static void bbs(int* _First, int* _Last)
+    {
+        bdy(_First, _Last, null);
+    }
+    /// <summary>
+    /// Copies the ints with memmove and returns one past the last written slot. For 5 ints it
+    /// copies 20 bytes and returns _Dest + 5.
+    /// </summary>
+    internal static int* bbt(int* _First, int* _Last, int* _Dest, std.ic* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004)
+    {
+        uint byteCount;
+        byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
+        return (int*)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int)byteCount);
+    }
+    internal static void bbu(std.ig* _Alval, Camera* _Pdest, Camera* _Src)
+    {
+        Camera* original;
+        original = (Camera*)_Pdest;
+        bool constructed;
+        constructed = false;
+        try
+        {
+            if (_Pdest != null)
+            {
+                alg(_Pdest, _Src);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)original, (void*)_Pdest);
+            }
+        }
+    }
+    internal static void bbv(std.ig* _Alval, Camera* _Pdest)
+    {
+        alk(_Pdest);
+    }
+    internal static void bbw(std.ii* _Alval, Point3D* _Pdest, Point3D* _Src)
+    {
+        Point3D* original;
+        original = (Point3D*)_Pdest;
+        bool constructed;
+        constructed = false;
+        try
+        {
+            if (_Pdest != null)
+            {
+                (*(float*)_Pdest) = (*(float*)_Src);
+                (*(float*)((nint)(_Pdest) + 4)) = (*(float*)((nint)(_Src) + 4));
+                (*(float*)((nint)(_Pdest) + 8)) = (*(float*)((nint)(_Src) + 8));
+                ama((std.ey*)((nint)_Pdest + 12), (std.ey*)((nint)_Src + 12));
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)original, (void*)_Pdest);
+            }
+        }
+    }
+    internal static void bbx(std.ii* _Alval, Point3D* _Pdest)
+    {
+        std.ey* indices;
+        indices = (std.ey*)((nint)_Pdest + 12);
+        if (*(int*)indices != 0)
+        {
+            biw((std._Container_base0*)indices);
+            delete((void*)(*(int*)indices));
+        }
+        (*(int*)indices) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
+    }
+    internal static void bbz(std.ik* _Alval, Vertex* _Pdest)
+    {
+    }
+    internal static void bca(std.im* _Alval, Face* _Pdest, Face* _Src)
+    {
+        Face* original;
+        original = (Face*)_Pdest;
+        bool constructed;
+        constructed = false;
+        try
+        {
+            if (_Pdest != null)
+            {
+                bba(_Pdest, _Src);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)original, (void*)_Pdest);
+            }
+        }
+    }
+    internal static void bcb(std.im* _Alval, Face* _Pdest)
+    {
+        std.ey* indices;
+        indices = (std.ey*)((nint)_Pdest + 68);
+        if (*(int*)indices != 0)
+        {
+            biw((std._Container_base0*)indices);
+            delete((void*)(*(int*)indices));
+        }
+        (*(int*)indices) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
+    }
+    internal static void bcc(std.ip* _Alval, std.ey* _Pdest, std.ey* _Src)
+    {
+        std.ey* original;
+        original = (std.ey*)_Pdest;
+        bool constructed;
+        constructed = false;
+        try
+        {
+            // The destination is raw memory, so its three words are zeroed first. This way bbh's
+            // release step sees an empty list and frees nothing.
+            if (_Pdest != null)
+            {
+                (*(int*)_Pdest) = 0;
+                (*(int*)((std.ey*)((nint)(_Pdest) + 4))) = 0;
+                (*(int*)((std.ey*)((nint)(_Pdest) + 8))) = 0;
+                bbh(_Pdest, _Src);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)original, (void*)_Pdest);
+            }
+        }
+    }
+    internal static void bcd(std.ip* _Alval, std.ey* _Pdest)
+    {
+        if (*(int*)_Pdest != 0)
+        {
+            biw((std._Container_base0*)_Pdest);
+            delete((void*)(*(int*)_Pdest));
+        }
+        (*(int*)_Pdest) = 0;
+        (*(int*)((std.ey*)((nint)(_Pdest) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(_Pdest) + 8))) = 0;
+    }
+    internal static Camera* bce(Camera* _Arg)
+    {
+        return _Arg;
+    }
+    internal static Point3D* bcf(Point3D* _Arg)
+    {
+        return _Arg;
+    }
+    internal static Vertex* bcg(Vertex* _Arg)
+    {
+        return _Arg;
+    }
+    internal static Face* bch(Face* _Arg)
+    {
+        return _Arg;
+    }
+    internal static std.ey* bci(std.ey* _Arg)
+    {
+        return _Arg;
+    }
+    internal static int* bcj(int* value)
+    {
+        return null;
+    }
+    internal static int* bck(int* _First, int* _Last, int* _Dest, std.ic* __unnamed003, int* __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    {
+        uint byteCount;
+        byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
+        return (int*)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int)byteCount);
+    }
+    internal static std.ey* bcq(std.ey* _Arg)
+    {
+        return _Arg;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool bcr(std.ic* _Left, std.ic* _Right)
+    {
+        return false;
+    }
+    internal static int* bcs(int* _Val)
+    {
+        return _Val;
+    }
+    /// <summary>
+    /// Constructs a copy in place. A null slot constructs nothing. If the copy throws, constructed
+    /// stays false and the two-argument delete runs for the slot before the exception continues.
+    /// </summary>
+    internal static void bct(std.ic* _Alval, int* _Pdest, int* _Src)
+    {
+        int* original;
+        original = (int*)_Pdest;
+        bool constructed;
+        constructed = false;
+        try
+        {
+            if (_Pdest != null)
+            {
+                *_Pdest = *_Src;
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)original, (void*)_Pdest);
+            }
+        }
+    }
+    internal static void bnh(std.ic* allocator, int* _Ptr, int* _Val)
+    {
+        int* original;
+        original = (int*)_Ptr;
+        bool constructed;
+        constructed = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)original, (void*)_Ptr);
+            }
+        }
+    }
+    internal static void bcu(std.ig* allocator, Camera* _Ptr, Camera* _Val)
+    {
+        Camera* original;
+        original = (Camera*)_Ptr;
+        bool constructed;
+        constructed = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                alg(_Ptr, _Val);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)original, (void*)_Ptr);
+            }
+        }
+    }
+    internal static void bcv(std.ig* allocator, Camera* _Ptr)
+    {
+        alk(_Ptr);
+    }
+    internal static void bcw(std.ii* allocator, Point3D* _Ptr, Point3D* _Val)
+    {
+        Point3D* original;
+        original = (Point3D*)_Ptr;
+        bool constructed;
+        constructed = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                (*(float*)_Ptr) = (*(float*)_Val);
+                (*(float*)((nint)(_Ptr) + 4)) = (*(float*)((nint)(_Val) + 4));
+                (*(float*)((nint)(_Ptr) + 8)) = (*(float*)((nint)(_Val) + 8));
+                ama((std.ey*)((nint)_Ptr + 12), (std.ey*)((nint)_Val + 12));
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)original, (void*)_Ptr);
+            }
+        }
+    }
+    internal static void bcx(std.ii* allocator, Point3D* _Ptr)
+    {
+        std.ey* indices;
+        indices = (std.ey*)((nint)_Ptr + 12);
+        if (*(int*)indices != 0)
+        {
+            biw((std._Container_base0*)indices);
+            delete((void*)(*(int*)indices));
+        }
+        (*(int*)indices) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
+    }
+    internal static void bcz(std.ik* allocator, Vertex* _Ptr)
+    {
+    }
+    internal static void bda(std.im* allocator, Face* _Ptr, Face* _Val)
+    {
+        Face* original;
+        original = (Face*)_Ptr;
+        bool constructed;
+        constructed = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                bba(_Ptr, _Val);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)original, (void*)_Ptr);
+            }
+        }
+    }
+    internal static void bdb(std.im* allocator, Face* _Ptr)
+    {
+        std.ey* indices;
+        indices = (std.ey*)((nint)_Ptr + 68);
+        if (*(int*)indices != 0)
+        {
+            biw((std._Container_base0*)indices);
+            delete((void*)(*(int*)indices));
+        }
+        (*(int*)indices) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
+    }
+    internal static void bdc(std.ip* allocator, std.ey* _Ptr, std.ey* _Val)
+    {
+        std.ey* original;
+        original = (std.ey*)_Ptr;
+        bool constructed;
+        constructed = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                (*(int*)_Ptr) = 0;
+                (*(int*)((std.ey*)((nint)(_Ptr) + 4))) = 0;
+                (*(int*)((std.ey*)((nint)(_Ptr) + 8))) = 0;
+                bbh(_Ptr, _Val);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)original, (void*)_Ptr);
+            }
+        }
+    }
+    internal static void bdd(std.ip* allocator, std.ey* _Ptr)
+    {
+        if (*(int*)_Ptr != 0)
+        {
+            biw((std._Container_base0*)_Ptr);
+            delete((void*)(*(int*)_Ptr));
+        }
+        (*(int*)_Ptr) = 0;
+        (*(int*)((std.ey*)((nint)(_Ptr) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(_Ptr) + 8))) = 0;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static Point3D* bay(Point3D* target, Point3D* source)
+    {
+        (*(float*)target) = (*(float*)source);
+        (*(float*)((nint)(target) + 4)) = (*(float*)((nint)(source) + 4));
+        (*(float*)((nint)(target) + 8)) = (*(float*)((nint)(source) + 8));
+        ama((std.ey*)((nint)target + 12), (std.ey*)((nint)source + 12));
+        return target;
+    }
+    internal static std.ey* bni(std.ey* target, std.ey* _Right)
+    {
+        (*(int*)target) = 0;
+        (*(int*)((std.ey*)((nint)(target) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(target) + 8))) = 0;
+        bbh(target, _Right);
+        return target;
+    }
+    /// <summary>
+    /// The begin iterator copies the first pointer at offset 0, and the end iterator made by ame
+    /// copies the last pointer at offset 4.
+    /// </summary>
+    internal static std.gl* amd(std.ey* vector, std.gl* iterator)
+    {
+        (*(int*)iterator) = (*(int*)vector);
+        return iterator;
+    }
+    internal static std.gl* ame(std.ey* vector, std.gl* iterator)
+    {
+        (*(int*)iterator) = (*(int*)((std.ey*)((nint)(vector) + 4)));
+        return iterator;
+    }
+    internal static Point3D* bdf(std.fy _First, std.fy _Last, Point3D* _Dest, std.ii* _Al)
+    {
+        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+        return ber(_First, _Last, _Dest, _Al, tag);
+    }
+    internal static Point3D* bdg(Point3D* _Src)
+    {
+        return _Src;
+    }
+    internal static std.random_access_iterator_tag* bdh(std.random_access_iterator_tag* tag, Point3D** iterator)
+    {
+        return tag;
+    }
+    internal static void bdi(Point3D* _First, Point3D* _Mid, Point3D* _Last, std.random_access_iterator_tag __unnamed003)
+    {
+        bet(_First, _Mid, _Last, null, null);
+    }
+    /// <summary>
+    /// Point records are 28 bytes apart, so a byte distance of 84 means 3 records.
+    /// </summary>
+    internal static int bdj(Point3D* _First, Point3D* _Last)
+    {
+        return (int)(((nint)_Last - (nint)_First) / 28);
+    }
+    /// <summary>
+    /// Advances a point pointer by _Off records: an _Off of 3 moves it 84 bytes.
+    /// </summary>
+    internal static void bdk(Point3D** _Where, int _Off)
+    {
+        (*(int*)_Where) = (*(int*)_Where) + _Off * 28;
+    }
+    internal static int* bdm(std.gk _First, std.gk _Last, int* _Dest, std.ic* _Al)
+    {
+        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+        return bex(_First, _Last, _Dest, _Al, tag);
+    }
+    internal static int* bdn(int* _Src)
+    {
+        return _Src;
+    }
+    internal static std.random_access_iterator_tag* bdo(std.random_access_iterator_tag* tag, int** iterator)
+    {
+        return tag;
+    }
+    internal static void bdp(int* _First, int* _Mid, int* _Last, std.random_access_iterator_tag __unnamed003)
+    {
+        bey(_First, _Mid, _Last, null, null);
+    }
+    internal static int bdq(int* _First, int* _Last)
+    {
+        return (int)((nint)_Last - (nint)_First >> 2);
+    }
+    internal static void bdr(int** _Where, int _Off)
+    {
+        (*(int*)_Where) = (*(int*)_Where) + (_Off << 2);
+    }
+    /// <summary>
+    /// Places a median at *_Mid. Here _Last is the last element itself, not one past it, and count
+    /// is one less than the number of elements.
+    /// </summary>
+    internal static void bds(int* _First, int* _Mid, int* _Last)
+    {
+        int count = (int)((nint)_Last - (nint)_First >> 2);
+        // Above 40, three spaced triples are fed to bfb before the final three compares. For count
+        // 100, step is 101 / 8 = 12, giving triples at offsets 0, 12, 24 from _First, at -12, 0,
+        // +12 around _Mid, and at -24, -12, 0 from _Last.
+        if (40 < count)
+        {
+            uint step = (uint)((count + 1) / 8);
+            int* lower = (int*)((nint)_First + (int)(step * 4u));
+            bfb(_First, lower, (int*)((int)(step * 8u) + (nint)_First));
+            bfb((int*)((nint)_Mid - (int)(step * 4u)), _Mid, (int*)((int)(step * 4u) + (nint)_Mid));
+            int* upper = (int*)((nint)_Last - (int)(step * 4u));
+            bfb((int*)((nint)_Last - (int)(step * 8u)), upper, _Last);
+            // These three compare-and-swaps order lower, mid and upper, which leaves the median of
+            // the three at *_Mid.
+            if (*_Mid < *lower)
+            {
+                int held = *_Mid;
+                *_Mid = *lower;
+                *lower = held;
+            }
+            if (*upper < *_Mid)
+            {
+                int held = *upper;
+                *upper = *_Mid;
+                *_Mid = held;
+            }
+            if (*_Mid < *lower)
+            {
+                int held = *_Mid;
+                *_Mid = *lower;
+                *lower = held;
+            }
+        }
+        else
+        {
+            if (*_Mid < *_First)
+            {
+                int held = *_Mid;
+                *_Mid = *_First;
+                *_First = held;
+            }
+            if (*_Last < *_Mid)
+            {
+                int held = *_Last;
+                *_Last = *_Mid;
+                *_Mid = held;
+            }
+            if (*_Mid < *_First)
+            {
+                int held = *_Mid;
+                *_Mid = *_First;
+                *_First = held;
+            }
+        }
+    }
+    internal static void bdt(int* _Left, int* _Right)
+    {
+        int held;
+        held = *_Left;
+        *_Left = *_Right;
+        *_Right = held;
+    }
+    internal static std.kj* bdu(std.kj* pair, int** _Val1, int** _Val2)
+    {
+        (*(int*)pair) = (*(int*)_Val1);
+        (*(int*)((std.kj*)((nint)(pair) + 4))) = (*(int*)_Val2);
+        return pair;
+    }
+    internal static int* bdv(int* value)
+    {
+        return null;
+    }
+    /// <summary>
+    /// Builds a max-heap over the ints in place, so _First[0] ends as the largest. Parents are
+    /// processed from count / 2 - 1 down to 0.
+    /// </summary>
+    internal static void bdw(int* _First, int* _Last, int* __unnamed002, int* __unnamed003)
+    {
+        int count = (int)((nint)_Last - (nint)_First >> 2);
+        // parent and secondChild start one step ahead because the loop decrements them first. For
+        // count 6 the first parent handled is 2 with child index 6, which equals count.
+        int parent = count / 2;
+        if (0 < parent)
+        {
+            int secondChild = parent * 2 + 2;
+            do
+            {
+                parent = parent - 1;
+                secondChild = secondChild - 2;
+                int value = _First[parent];
+                int hole = parent;
+                int child = secondChild;
+                while (child < count)
+                {
+                    // Sifts the hole down to a leaf, always taking the larger child. On a tie the
+                    // right child is kept.
+                    if (_First[child] < _First[child - 1])
+                    {
+                        child = child - 1;
+                    }
+                    _First[hole] = _First[child];
+                    hole = child;
+                    child = child * 2 + 2;
+                }
+                // An even count leaves a last parent with only a left child. The hole moves into
+                // that child here.
+                if (child == count)
+                {
+                    _First[hole] = _First[count - 1];
+                    hole = count - 1;
+                }
+                int index = hole;
+                int above = (hole - 1) / 2;
+                // The saved value climbs back up from the leaf, but never above the parent being
+                // fixed, which restores the heap order for this subtree.
+                while (parent < index)
+                {
+                    int aboveValue = _First[above];
+                    if (aboveValue >= value)
+                    {
+                        break;
+                    }
+                    _First[index] = aboveValue;
+                    index = above;
+                    above = (above - 1) / 2;
+                }
+                _First[index] = value;
+            }
+            while (parent > 0);
+        }
+    }
+    /// <summary>
+    /// Insertion sort of an int range. Empty and one-element ranges are left unchanged.
+    /// </summary>
+    internal static void bdy(int* _First, int* _Last, int* __unnamed002)
+    {
+        if (_First != _Last)
+        {
+            int* next;
+            next = (int*)((nint)_First + 4);
+            if (next != _Last)
+            {
+                do
+                {
+                    int* hole = next;
+                    int value = *next;
+                    // A value smaller than the first element goes to the front. The whole sorted
+                    // prefix shifts up one slot with memmove, which tolerates the overlapping
+                    // source and destination.
+                    if (value < *_First)
+                    {
+                        uint byteCount = (uint)(int)(((nint)next - (nint)_First >> 2) * 4);
+                        memmove((void*)((nint)_First + 4), (void*)_First, byteCount);
+                        *_First = value;
+                    }
+                    else
+                    {
+                        // The shift loop has no lower bound check. It stops because *_First is not
+                        // greater than value, so previous never moves below _First.
+                        int* previous = next - 1;
+                        int prior = *previous;
+                        if (value < prior)
+                        {
+                            do
+                            {
+                                *hole = prior;
+                                hole = previous;
+                                previous = previous - 1;
+                                prior = *previous;
+                            }
+                            while (value < prior);
+                        }
+                        *hole = value;
+                    }
+                    next = next + 1;
+                }
+                while (next != _Last);
+            }
+        }
+    }
+    internal static Camera* bdz(Camera* _Arg)
+    {
+        return _Arg;
+    }
+    internal static Point3D* bea(Point3D* _Arg)
+    {
+        return _Arg;
+    }
+    internal static Vertex* beb(Vertex* _Arg)
+    {
+        return _Arg;
+    }
+    internal static Face* bec(Face* _Arg)
+    {
+        return _Arg;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool bed(std.ic* left, std.ic* right)
+    {
+        return true;
+    }
+    internal static void bee(Camera* _Ptr)
+    {
+        alk(_Ptr);
+    }
+    internal static void bef(Point3D* _Ptr)
+    {
+        std.ey* indices;
+        indices = (std.ey*)((nint)_Ptr + 12);
+        if (*(int*)indices != 0)
+        {
+            biw((std._Container_base0*)indices);
+            delete((void*)(*(int*)indices));
+        }
+        (*(int*)indices) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
+    }
+    internal static void beg(Vertex* _Ptr)
+    {
+    }
+    internal static void beh(Face* _Ptr)
+    {
+        std.ey* indices;
+        indices = (std.ey*)((nint)_Ptr + 68);
+        if (*(int*)indices != 0)
+        {
+            biw((std._Container_base0*)indices);
+            delete((void*)(*(int*)indices));
+        }
+        (*(int*)indices) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
+    }
+    internal static void bei(std.ey* _Ptr)
+    {
+        if (*(int*)_Ptr != 0)
+        {
+            biw((std._Container_base0*)_Ptr);
+            delete((void*)(*(int*)_Ptr));
+        }
+        (*(int*)_Ptr) = 0;
+        (*(int*)((std.ey*)((nint)(_Ptr) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(_Ptr) + 8))) = 0;
+    }
+    internal static int* bej(std.ey* vector, std.gl _First, std.gl _Last, int* _Ptr)
+    {
+        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+        std.gl last;
+        last = _Last;
+        std.gl first;
+        first = _First;
+        return bfs(first, last, _Ptr, (std.ic*)((nint)vector + 12), tag);
+    }
+    /// <summary>
+    /// Destroys the record, then frees its block only when bit 0 of flags is set. The same address
+    /// is returned in both cases, and with bit 0 set that block has already been freed.
+    /// </summary>
+    internal static void* bek(Camera* camera, uint flags)
+    {
+        alk(camera);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)camera);
+        }
+        return (void*)camera;
+    }
+    internal static void* bel(Point3D* point, uint flags)
+    {
+        std.ey* indices;
+        indices = (std.ey*)((nint)point + 12);
+        if (*(int*)indices != 0)
+        {
+            biw((std._Container_base0*)indices);
+            delete((void*)(*(int*)indices));
+        }
+        (*(int*)indices) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)point);
+        }
+        return (void*)point;
+    }
+    internal static void* bem(Face* face, uint flags)
+    {
+        std.ey* indices;
+        indices = (std.ey*)((nint)face + 68);
+        if (*(int*)indices != 0)
+        {
+            biw((std._Container_base0*)indices);
+            delete((void*)(*(int*)indices));
+        }
+        (*(int*)indices) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)face);
+        }
+        return (void*)face;
+    }
+    internal static void* ben(std.ey* vector, uint flags)
+    {
+        if (*(int*)vector != 0)
+        {
+            biw((std._Container_base0*)vector);
+            delete((void*)(*(int*)vector));
+        }
+        (*(int*)vector) = 0;
+        (*(int*)((std.ey*)((nint)(vector) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(vector) + 8))) = 0;
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)vector);
+        }
+        return (void*)vector;
+    }
+    /// <summary>
+    /// Difference between two point iterators, counted in 28-byte records.
+    /// </summary>
+    internal static int beo(std.fy* iterator, std.fz* _Right)
+    {
+        return (*(int*)iterator - *(int*)_Right) / 28;
+    }
+    internal static int bep(std.fz* iterator, std.fz* _Right)
+    {
+        return (*(int*)iterator - *(int*)_Right) / 28;
+    }
+    internal static std._Nonscalar_ptr_iterator_tag beq(std.fy* iterator, Point3D** pointer)
+    {
+        return default(std._Nonscalar_ptr_iterator_tag);
+    }
+    internal static int* bes(Point3D* point)
+    {
+        return null;
+    }
+    /// <summary>
+    /// Rotates a range of 28-byte point records in place by cycles. The number of cycles is the
+    /// greatest common divisor of the total count and the shift.
+    /// </summary>
+    internal static void bet(Point3D* _First, Point3D* _Mid, Point3D* _Last, int* __unnamed003, Point3D* __unnamed004)
+    {
+        int shift = (int)(((nint)_Mid - (nint)_First) / 28);
+        int total = (int)(((nint)_Last - (nint)_First) / 28);
+        int divisor = total;
+        int remainder = shift;
+        // Euclid's algorithm; divisor ends as the gcd. With 6 records and a shift of 4: 6 % 4 = 2,
+        // then 4 % 2 = 0, so there are 2 cycles of 3 positions each.
+        if (shift != 0)
+        {
+            int rest;
+            do
+            {
+                rest = divisor % remainder;
+                divisor = remainder;
+                remainder = rest;
+            }
+            while (rest != 0);
+        }
+        // Mid at either end makes the gcd equal the total, or leaves shift at 0, so nothing moves.
+        if (divisor < total && 0 < divisor)
+        {
+            uint stride = (uint)(shift * 28);
+            // Cycle starts run from index gcd down to 1. Together they cover every residue modulo
+            // the gcd, so each record is visited exactly once.
+            Point3D* start = (Point3D*)(divisor * 28 + (nint)_First);
+            do
+            {
+                Point3D* hole = start;
+                Point3D* next;
+                if ((int)stride + (nint)start == (nint)_Last)
+                {
+                    next = _First;
+                }
+                else
+                {
+                    next = (Point3D*)((int)stride + (nint)start);
+                }
+                do
+                {
+                    bfw(hole, next);
+                    hole = next;
+                    int remaining = (int)(((nint)_Last - (nint)next) / 28);
+                    // Steps shift records forward and wraps past _Last to the front. With 6
+                    // records, a shift of 4 and next at index 4, remaining is 2, so the walk
+                    // continues at index 2.
+                    if (shift < remaining)
+                    {
+                        next = (Point3D*)((int)stride + (nint)next);
+                    }
+                    else
+                    {
+                        next = (Point3D*)((shift - remaining) * 28 + (nint)_First);
+                    }
+                }
+                while (next != start);
+                divisor = divisor - 1;
+                start = (Point3D*)((nint)start - 28);
+            }
+            while (divisor > 0);
+        }
+    }
+}
