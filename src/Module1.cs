@@ -35,6 +35,15 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
         return face;
     }
+    /// <summary>
+    /// Copy-constructs the face: its 68 bytes of face data, then its own copy of the index list.
+    /// </summary>
+    internal static Face* bba(Face* target, Face* source)
+    {
+        memmove((void*)target, (void*)source, 68u);
+        ama((std.ey*)((nint)target + 68), (std.ey*)((nint)source + 68));
+        return target;
+    }
     internal static void bbb(Face* face)
     {
         std.ey* indices;
@@ -1248,5 +1257,238 @@ internal unsafe partial class Module1
             }
             while (divisor > 0);
         }
+    }
+    /// <summary>
+    /// _Container_base0 keeps no iterator records, so there are none to drop or swap.
+    /// </summary>
+    internal static void biw(std._Container_base0* container)
+    {
+    }
+    internal static void bix(std._Container_base0* container, std._Container_base0* _Right)
+    {
+    }
+    /// <summary>
+    /// Copy-constructs an int list into raw memory, with a block of exactly the source's count.
+    /// </summary>
+    internal static std.ey* ama(std.ey* target, std.ey* _Right)
+    {
+        (*(int*)target) = 0;
+        (*(int*)((std.ey*)((nint)(target) + 4))) = 0;
+        (*(int*)((std.ey*)((nint)(target) + 8))) = 0;
+        int count = (*(int*)((nint)_Right + 4) - *(int*)_Right) >> 2;
+        if (count != 0)
+        {
+            int* first = (int*)@new((uint)(count * 4));
+            std.gl begin;
+            std.gl end;
+            amd(_Right, &begin);
+            ame(_Right, &end);
+            int* last = bej(target, begin, end, first);
+            (*(int*)target) = (int)first;
+            (*(int*)((nint)target + 4)) = (int)last;
+            (*(int*)((nint)target + 8)) = (int)last;
+        }
+        return target;
+    }
+    /// <summary>
+    /// Copy-assigns an int list. The target's block is replaced only when it is too small.
+    /// </summary>
+    internal static std.ey* amc(std.ey* target, std.ey* _Right)
+    {
+        if (target != _Right)
+        {
+            int count = (*(int*)((nint)_Right + 4) - *(int*)_Right) >> 2;
+            if ((*(int*)((nint)target + 8) - *(int*)target) >> 2 < count)
+            {
+                if (*(int*)target != 0)
+                {
+                    biw((std._Container_base0*)target);
+                    delete((void*)(*(int*)target));
+                }
+                int* first = (int*)@new((uint)(count * 4));
+                (*(int*)target) = (int)first;
+                (*(int*)((nint)target + 8)) = (int)first + count * 4;
+            }
+            int* last = bbt((int*)(*(int*)_Right), (int*)(*(int*)((nint)_Right + 4)), (int*)(*(int*)target), (std.ic*)((nint)target + 12), default(std._Scalar_ptr_iterator_tag));
+            (*(int*)((nint)target + 4)) = (int)last;
+        }
+        return target;
+    }
+    /// <summary>
+    /// Makes room for count more ints: the capacity grows by half, and at least to the size plus
+    /// count. The ints move to the new block in order.
+    /// </summary>
+    internal static void apq(std.ey* vector, uint count)
+    {
+        int size = (*(int*)((nint)vector + 4) - *(int*)vector) >> 2;
+        int capacity = (*(int*)((nint)vector + 8) - *(int*)vector) >> 2;
+        capacity = capacity + capacity / 2;
+        if (capacity < size + (int)count)
+        {
+            capacity = size + (int)count;
+        }
+        int* first = (int*)@new((uint)(capacity * 4));
+        std.gk begin;
+        std.gk end;
+        bbf(&begin, (int*)(*(int*)vector));
+        bbf(&end, (int*)(*(int*)((nint)vector + 4)));
+        int* last = bbn(vector, begin, end, first);
+        if (*(int*)vector != 0)
+        {
+            biw((std._Container_base0*)vector);
+            delete((void*)(*(int*)vector));
+        }
+        (*(int*)vector) = (int)first;
+        (*(int*)((nint)vector + 4)) = (int)last;
+        (*(int*)((nint)vector + 8)) = (int)first + capacity * 4;
+    }
+    /// <summary>
+    /// Copy-constructs the point records of [_First, _Last) into raw storage at _Dest, lists
+    /// copied, and returns one past the last written.
+    /// </summary>
+    internal static Point3D* ber(std.fy _First, std.fy _Last, Point3D* _Dest, std.ii* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; *(int*)&_First != *(int*)&_Last; (*(int*)&_First) = (*(int*)&_First) + 28)
+        {
+            bbw(_Al, _Dest, (Point3D*)(*(int*)&_First));
+            _Dest = (Point3D*)((nint)_Dest + 28);
+        }
+        return _Dest;
+    }
+    internal static int* bex(std.gk _First, std.gk _Last, int* _Dest, std.ic* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; *(int*)&_First != *(int*)&_Last; (*(int*)&_First) = (*(int*)&_First) + 4)
+        {
+            bct(_Al, _Dest, (int*)(*(int*)&_First));
+            _Dest = _Dest + 1;
+        }
+        return _Dest;
+    }
+    internal static int* bfs(std.gl _First, std.gl _Last, int* _Dest, std.ic* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; *(int*)&_First != *(int*)&_Last; (*(int*)&_First) = (*(int*)&_First) + 4)
+        {
+            bct(_Al, _Dest, (int*)(*(int*)&_First));
+            _Dest = _Dest + 1;
+        }
+        return _Dest;
+    }
+    /// <summary>
+    /// Orders the three ints so that their median lies at *_Mid.
+    /// </summary>
+    internal static void bfb(int* _First, int* _Mid, int* _Last)
+    {
+        if (*_Mid < *_First)
+        {
+            bdt(_Mid, _First);
+        }
+        if (*_Last < *_Mid)
+        {
+            bdt(_Last, _Mid);
+        }
+        if (*_Mid < *_First)
+        {
+            bdt(_Mid, _First);
+        }
+    }
+    /// <summary>
+    /// Sorts a max-heap such as bdw builds into ascending order. The largest value moves to the
+    /// end, the hole sifts from the top down to a leaf, and the displaced value climbs back.
+    /// </summary>
+    internal static void bdx(int* _First, int* _Last)
+    {
+        int count = (int)((nint)_Last - (nint)_First >> 2);
+        while (1 < count)
+        {
+            count = count - 1;
+            int value = _First[count];
+            _First[count] = _First[0];
+            int hole = 0;
+            int child = 2;
+            while (child < count)
+            {
+                if (_First[child] < _First[child - 1])
+                {
+                    child = child - 1;
+                }
+                _First[hole] = _First[child];
+                hole = child;
+                child = child * 2 + 2;
+            }
+            if (child == count)
+            {
+                _First[hole] = _First[count - 1];
+                hole = count - 1;
+            }
+            int above = (hole - 1) / 2;
+            while (0 < hole && _First[above] < value)
+            {
+                _First[hole] = _First[above];
+                hole = above;
+                above = (hole - 1) / 2;
+            }
+            _First[hole] = value;
+        }
+    }
+    /// <summary>
+    /// Rotates ints so that *_Mid comes first, by cycles as bet does for point records.
+    /// </summary>
+    internal static void bey(int* _First, int* _Mid, int* _Last, int* __unnamed003, int* __unnamed004)
+    {
+        int shift = (int)(_Mid - _First);
+        int total = (int)(_Last - _First);
+        int divisor = total;
+        int remainder = shift;
+        if (shift != 0)
+        {
+            int rest;
+            do
+            {
+                rest = divisor % remainder;
+                divisor = remainder;
+                remainder = rest;
+            }
+            while (rest != 0);
+        }
+        if (divisor < total && 0 < divisor)
+        {
+            int* start = _First + divisor;
+            do
+            {
+                int* hole = start;
+                int* next = start + shift == _Last ? _First : start + shift;
+                do
+                {
+                    bdt(hole, next);
+                    hole = next;
+                    int remaining = (int)(_Last - next);
+                    next = shift < remaining ? next + shift : _First + (shift - remaining);
+                }
+                while (next != start);
+                divisor = divisor - 1;
+                start = start - 1;
+            }
+            while (divisor > 0);
+        }
+    }
+    /// <summary>
+    /// Swaps two point records, index lists included.
+    /// </summary>
+    internal static void bfw(Point3D* _Left, Point3D* _Right)
+    {
+        Point3D held = *_Left;
+        *_Left = *_Right;
+        *_Right = held;
+    }
+    internal static Camera* alg(Camera* target, Camera* source)
+    {
+        *target = *source;
+        return target;
+    }
+    /// <summary>
+    /// A camera owns no list, so destroying it releases nothing.
+    /// </summary>
+    internal static void alk(Camera* camera)
+    {
     }
 }
