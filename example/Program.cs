@@ -1,0 +1,23 @@
+// Appends the integers given on the command line to an int list, sorts it with the heap sort
+// and prints the values on one line.
+using System;
+
+unsafe
+{
+    std.ey list = default;
+    foreach (string argument in args)
+    {
+        int value = int.Parse(argument);
+        Module1.bmx(&list, &value);
+    }
+    int* first = (int*)(*(int*)&list);
+    int* last = (int*)(*(int*)((nint)(&list) + 4));
+    Module1.bbq(first, last);
+    Module1.bbr(first, last);
+    for (int* value = first; value != last; value = value + 1)
+    {
+        Console.Write(value == first ? $"{*value}" : $" {*value}");
+    }
+    Console.WriteLine();
+    Module1.bei(&list);
+}
