@@ -3,31 +3,63 @@ using Xunit;
 
 public unsafe class IntListTests
 {
-    /// <summary>
-    /// The list's ints, from first to last.
-    /// </summary>
-    internal static int[] Ints(std.ey* list)
-    {
-        return new System.Span<int>((int*)(*(int*)list), (*(int*)((nint)list + 4) - *(int*)list) >> 2).ToArray();
-    }
-
     [Fact]
     public void AppendedValuesComeOutOfTheHeapSortInAscendingOrder()
     {
-        int[] values = { 5, 3, 9, 1, 7, 3, -4, 12 };
-        std.ey* list = (std.ey*)Module1.@new(16);
-        *list = default;
-        int* slot = (int*)Module1.@new(4);
-        foreach (int value in values)
-        {
-            *slot = value;
-            Module1.bmx(list, slot);
-        }
+        int[] values = { 5, 3, 9, 1, 7, 3, -4, 12, 0, 8 };
+        std.ey* list = Heap.List(values);
         int* first = (int*)(*(int*)list);
         int* last = (int*)(*(int*)((nint)list + 4));
         Module1.bbq(first, last);
         Module1.bbr(first, last);
-        Assert.Equal(values.OrderBy(value => value).ToArray(), Ints(list));
-        Module1.bei(list);
+        Assert.Equal(values.OrderBy(value => value).ToArray(), Heap.Ints(list));
+        Module1.bbq(last - 1, last);
+        Module1.bbr(last - 1, last);
+        Assert.Equal(values.Max(), *(last - 1));
+    }
+
+    [Fact]
+    public void AppendingAValueFromTheListsOwnFullStorageAppendsThatValue()
+    {
+        std.ey* list = Heap.List(7, 2);
+        Assert.Equal(*(int*)((nint)list + 8), *(int*)((nint)list + 4));
+        Module1.bmx(list, (int*)(*(int*)list) + 1);
+        Assert.Equal(new[] { 7, 2, 2 }, Heap.Ints(list));
+    }
+
+    [Fact]
+    public void CopyingIntRangesIntoRawStorageReturnsOnePastTheLastWritten()
+    {
+        std.ey* list = Heap.List(4, 8, 15);
+        std.gk first;
+        std.gk last;
+        Module1.bbf(&first, (int*)(*(int*)list));
+        Module1.bbf(&last, (int*)(*(int*)((nint)list + 4)));
+        int* copy = (int*)Module1.@new(12);
+        Assert.Equal((nint)(copy + 3), (nint)Module1.bbn(list, first, last, copy));
+        Assert.Equal(new[] { 4, 8, 15 }, Heap.Words(copy, 3));
+        std.gl begin;
+        std.gl end;
+        Module1.amd(list, &begin);
+        Module1.ame(list, &end);
+        copy = (int*)Module1.@new(12);
+        Assert.Equal((nint)(copy + 3), (nint)Module1.bej(list, begin, end, copy));
+        Assert.Equal(new[] { 4, 8, 15 }, Heap.Words(copy, 3));
+    }
+
+    [Fact]
+    public void MovingAndReleasingAListLeaveThreeZeroWords()
+    {
+        std.ey* source = Heap.List(3, 1);
+        std.ey* target = Heap.List(8);
+        int block = *(int*)source;
+        Module1.bmw(target, source);
+        Assert.Equal(block, *(int*)target);
+        Assert.Equal(new[] { 3, 1 }, Heap.Ints(target));
+        Assert.Equal(new int[3], Heap.Words(source, 3));
+        Module1.bei(target);
+        Assert.Equal(new int[3], Heap.Words(target, 3));
+        Module1.bei(target);
+        Assert.Equal(new int[3], Heap.Words(target, 3));
     }
 }
