@@ -1300,11 +1300,7 @@ internal unsafe partial class Module1
             int count = (*(int*)((nint)_Right + 4) - *(int*)_Right) >> 2;
             if ((*(int*)((nint)target + 8) - *(int*)target) >> 2 < count)
             {
-                if (*(int*)target != 0)
-                {
-                    biw((std._Container_base0*)target);
-                    delete((void*)(*(int*)target));
-                }
+                bei(target);
                 int* first = (int*)@new((uint)(count * 4));
                 (*(int*)target) = (int)first;
                 (*(int*)((nint)target + 8)) = (int)first + count * 4;
@@ -1333,11 +1329,7 @@ internal unsafe partial class Module1
         bbf(&begin, (int*)(*(int*)vector));
         bbf(&end, (int*)(*(int*)((nint)vector + 4)));
         int* last = bbn(vector, begin, end, first);
-        if (*(int*)vector != 0)
-        {
-            biw((std._Container_base0*)vector);
-            delete((void*)(*(int*)vector));
-        }
+        bei(vector);
         (*(int*)vector) = (int)first;
         (*(int*)((nint)vector + 4)) = (int)last;
         (*(int*)((nint)vector + 8)) = (int)first + capacity * 4;
@@ -1364,14 +1356,9 @@ internal unsafe partial class Module1
         }
         return _Dest;
     }
-    internal static int* bfs(std.gl _First, std.gl _Last, int* _Dest, std.ic* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    internal static int* bfs(std.gl _First, std.gl _Last, int* _Dest, std.ic* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
-        for (; *(int*)&_First != *(int*)&_Last; (*(int*)&_First) = (*(int*)&_First) + 4)
-        {
-            bct(_Al, _Dest, (int*)(*(int*)&_First));
-            _Dest = _Dest + 1;
-        }
-        return _Dest;
+        return bex(*(std.gk*)&_First, *(std.gk*)&_Last, _Dest, _Al, tag);
     }
     /// <summary>
     /// Orders the three ints so that their median lies at *_Mid.
