@@ -70,18 +70,18 @@ internal unsafe partial class Module1
         bbh(target, _Right);
         return target;
     }
-    internal static void bbe(std.he* vector, Point3D* first, Point3D* last)
+    internal static void bbe(std.point_list* vector, Point3D* first, Point3D* last)
     {
     }
     /// <summary>
     /// The iterator is a single 32-bit word holding the element address.
     /// </summary>
-    internal static std.gk* bbf(std.gk* iterator, int* _Right)
+    internal static std.int_iterator* bbf(std.int_iterator* iterator, int* _Right)
     {
         (*(int*)iterator) = (int)_Right;
         return iterator;
     }
-    internal static int* bbg(std.gk* iterator)
+    internal static int* bbg(std.int_iterator* iterator)
     {
         return (int*)(*(int*)iterator);
     }
@@ -183,18 +183,18 @@ internal unsafe partial class Module1
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         }
     }
-    internal static std.ic* bbi(std.ey* vector, std.ic* allocator)
+    internal static std.int_allocator* bbi(std.ey* vector, std.int_allocator* allocator)
     {
         return allocator;
     }
-    internal static Point3D* bbk(std.he* vector, std.fy _First, std.fy _Last, Point3D* _Ptr)
+    internal static Point3D* bbk(std.point_list* vector, std.point_iterator _First, std.point_iterator _Last, Point3D* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        std.fy last;
+        std.point_iterator last;
         last = _Last;
-        std.fy first;
+        std.point_iterator first;
         first = _First;
-        return ber(first, last, _Ptr, (std.ii*)((nint)vector + 12), tag);
+        return ber(first, last, _Ptr, (std.point_allocator*)((nint)vector + 12), tag);
     }
     /// <summary>
     /// Rotates so that the record at _Mid becomes first. Returns where the old first record ended
@@ -209,14 +209,14 @@ internal unsafe partial class Module1
         }
         return _First;
     }
-    internal static int* bbn(std.ey* vector, std.gk _First, std.gk _Last, int* _Ptr)
+    internal static int* bbn(std.ey* vector, std.int_iterator _First, std.int_iterator _Last, int* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        std.gk last;
+        std.int_iterator last;
         last = _Last;
-        std.gk first;
+        std.int_iterator first;
         first = _First;
-        return bex(first, last, _Ptr, (std.ic*)((nint)vector + 12), tag);
+        return bex(first, last, _Ptr, (std.int_allocator*)((nint)vector + 12), tag);
     }
     internal static int* bbo(int* _First, int* _Mid, int* _Last)
     {
@@ -235,7 +235,7 @@ internal unsafe partial class Module1
     /// and everything after is larger. Equality is tested only with two less-than comparisons. An
     /// empty range would read outside the range at mid and _Last - 4.
     /// </summary>
-    internal static std.kj* bbp(std.kj* result, int* _First, int* _Last)
+    internal static std.int_pointer_pair* bbp(std.int_pointer_pair* result, int* _First, int* _Last)
     {
         int* mid = (int*)(((nint)_Last - (nint)_First >> 2) / 2 * 4 + (nint)_First);
         // The last argument is _Last - 4 because bds treats its third pointer as the last element,
@@ -386,13 +386,13 @@ internal unsafe partial class Module1
     /// Copies the ints with memmove and returns one past the last written slot. For 5 ints it
     /// copies 20 bytes and returns _Dest + 5.
     /// </summary>
-    internal static int* bbt(int* _First, int* _Last, int* _Dest, std.ic* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004)
+    internal static int* bbt(int* _First, int* _Last, int* _Dest, std.int_allocator* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004)
     {
         uint byteCount;
         byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
         return (int*)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int)byteCount);
     }
-    internal static void bbu(std.ig* _Alval, Camera* _Pdest, Camera* _Src)
+    internal static void bbu(std.camera_allocator* _Alval, Camera* _Pdest, Camera* _Src)
     {
         Camera* original;
         original = (Camera*)_Pdest;
@@ -414,11 +414,11 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bbv(std.ig* _Alval, Camera* _Pdest)
+    internal static void bbv(std.camera_allocator* _Alval, Camera* _Pdest)
     {
         alk(_Pdest);
     }
-    internal static void bbw(std.ii* _Alval, Point3D* _Pdest, Point3D* _Src)
+    internal static void bbw(std.point_allocator* _Alval, Point3D* _Pdest, Point3D* _Src)
     {
         Point3D* original;
         original = (Point3D*)_Pdest;
@@ -443,7 +443,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bbx(std.ii* _Alval, Point3D* _Pdest)
+    internal static void bbx(std.point_allocator* _Alval, Point3D* _Pdest)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)_Pdest + 12);
@@ -456,10 +456,10 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
         (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
     }
-    internal static void bbz(std.ik* _Alval, Vertex* _Pdest)
+    internal static void bbz(std.vertex_allocator* _Alval, Vertex* _Pdest)
     {
     }
-    internal static void bca(std.im* _Alval, Face* _Pdest, Face* _Src)
+    internal static void bca(std.face_allocator* _Alval, Face* _Pdest, Face* _Src)
     {
         Face* original;
         original = (Face*)_Pdest;
@@ -481,7 +481,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bcb(std.im* _Alval, Face* _Pdest)
+    internal static void bcb(std.face_allocator* _Alval, Face* _Pdest)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)_Pdest + 68);
@@ -494,7 +494,7 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
         (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
     }
-    internal static void bcc(std.ip* _Alval, std.ey* _Pdest, std.ey* _Src)
+    internal static void bcc(std.int_list_allocator* _Alval, std.ey* _Pdest, std.ey* _Src)
     {
         std.ey* original;
         original = (std.ey*)_Pdest;
@@ -521,7 +521,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bcd(std.ip* _Alval, std.ey* _Pdest)
+    internal static void bcd(std.int_list_allocator* _Alval, std.ey* _Pdest)
     {
         if (*(int*)_Pdest != 0)
         {
@@ -556,7 +556,7 @@ internal unsafe partial class Module1
     {
         return null;
     }
-    internal static int* bck(int* _First, int* _Last, int* _Dest, std.ic* __unnamed003, int* __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static int* bck(int* _First, int* _Last, int* _Dest, std.int_allocator* __unnamed003, int* __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint byteCount;
         byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
@@ -567,7 +567,7 @@ internal unsafe partial class Module1
         return _Arg;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool bcr(std.ic* _Left, std.ic* _Right)
+    internal static bool bcr(std.int_allocator* _Left, std.int_allocator* _Right)
     {
         return false;
     }
@@ -579,7 +579,7 @@ internal unsafe partial class Module1
     /// Constructs a copy in place. A null slot constructs nothing. If the copy throws, constructed
     /// stays false and the two-argument delete runs for the slot before the exception continues.
     /// </summary>
-    internal static void bct(std.ic* _Alval, int* _Pdest, int* _Src)
+    internal static void bct(std.int_allocator* _Alval, int* _Pdest, int* _Src)
     {
         int* original;
         original = (int*)_Pdest;
@@ -601,7 +601,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bnh(std.ic* allocator, int* _Ptr, int* _Val)
+    internal static void bnh(std.int_allocator* allocator, int* _Ptr, int* _Val)
     {
         int* original;
         original = (int*)_Ptr;
@@ -623,7 +623,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bcu(std.ig* allocator, Camera* _Ptr, Camera* _Val)
+    internal static void bcu(std.camera_allocator* allocator, Camera* _Ptr, Camera* _Val)
     {
         Camera* original;
         original = (Camera*)_Ptr;
@@ -645,11 +645,11 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bcv(std.ig* allocator, Camera* _Ptr)
+    internal static void bcv(std.camera_allocator* allocator, Camera* _Ptr)
     {
         alk(_Ptr);
     }
-    internal static void bcw(std.ii* allocator, Point3D* _Ptr, Point3D* _Val)
+    internal static void bcw(std.point_allocator* allocator, Point3D* _Ptr, Point3D* _Val)
     {
         Point3D* original;
         original = (Point3D*)_Ptr;
@@ -674,7 +674,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bcx(std.ii* allocator, Point3D* _Ptr)
+    internal static void bcx(std.point_allocator* allocator, Point3D* _Ptr)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)_Ptr + 12);
@@ -687,10 +687,10 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
         (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
     }
-    internal static void bcz(std.ik* allocator, Vertex* _Ptr)
+    internal static void bcz(std.vertex_allocator* allocator, Vertex* _Ptr)
     {
     }
-    internal static void bda(std.im* allocator, Face* _Ptr, Face* _Val)
+    internal static void bda(std.face_allocator* allocator, Face* _Ptr, Face* _Val)
     {
         Face* original;
         original = (Face*)_Ptr;
@@ -712,7 +712,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bdb(std.im* allocator, Face* _Ptr)
+    internal static void bdb(std.face_allocator* allocator, Face* _Ptr)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)_Ptr + 68);
@@ -725,7 +725,7 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
         (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
     }
-    internal static void bdc(std.ip* allocator, std.ey* _Ptr, std.ey* _Val)
+    internal static void bdc(std.int_list_allocator* allocator, std.ey* _Ptr, std.ey* _Val)
     {
         std.ey* original;
         original = (std.ey*)_Ptr;
@@ -750,7 +750,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bdd(std.ip* allocator, std.ey* _Ptr)
+    internal static void bdd(std.int_list_allocator* allocator, std.ey* _Ptr)
     {
         if (*(int*)_Ptr != 0)
         {
@@ -782,17 +782,17 @@ internal unsafe partial class Module1
     /// The begin iterator copies the first pointer at offset 0, and the end iterator made by ame
     /// copies the last pointer at offset 4.
     /// </summary>
-    internal static std.gl* amd(std.ey* vector, std.gl* iterator)
+    internal static std.int_const_iterator* amd(std.ey* vector, std.int_const_iterator* iterator)
     {
         (*(int*)iterator) = (*(int*)vector);
         return iterator;
     }
-    internal static std.gl* ame(std.ey* vector, std.gl* iterator)
+    internal static std.int_const_iterator* ame(std.ey* vector, std.int_const_iterator* iterator)
     {
         (*(int*)iterator) = (*(int*)((std.ey*)((nint)(vector) + 4)));
         return iterator;
     }
-    internal static Point3D* bdf(std.fy _First, std.fy _Last, Point3D* _Dest, std.ii* _Al)
+    internal static Point3D* bdf(std.point_iterator _First, std.point_iterator _Last, Point3D* _Dest, std.point_allocator* _Al)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return ber(_First, _Last, _Dest, _Al, tag);
@@ -823,7 +823,7 @@ internal unsafe partial class Module1
     {
         (*(int*)_Where) = (*(int*)_Where) + _Off * 28;
     }
-    internal static int* bdm(std.gk _First, std.gk _Last, int* _Dest, std.ic* _Al)
+    internal static int* bdm(std.int_iterator _First, std.int_iterator _Last, int* _Dest, std.int_allocator* _Al)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return bex(_First, _Last, _Dest, _Al, tag);
@@ -916,10 +916,10 @@ internal unsafe partial class Module1
         *_Left = *_Right;
         *_Right = held;
     }
-    internal static std.kj* bdu(std.kj* pair, int** _Val1, int** _Val2)
+    internal static std.int_pointer_pair* bdu(std.int_pointer_pair* pair, int** _Val1, int** _Val2)
     {
         (*(int*)pair) = (*(int*)_Val1);
-        (*(int*)((std.kj*)((nint)(pair) + 4))) = (*(int*)_Val2);
+        (*(int*)((std.int_pointer_pair*)((nint)(pair) + 4))) = (*(int*)_Val2);
         return pair;
     }
     internal static int* bdv(int* value)
@@ -1051,7 +1051,7 @@ internal unsafe partial class Module1
         return _Arg;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool bed(std.ic* left, std.ic* right)
+    internal static bool bed(std.int_allocator* left, std.int_allocator* right)
     {
         return true;
     }
@@ -1099,14 +1099,14 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(_Ptr) + 4))) = 0;
         (*(int*)((std.ey*)((nint)(_Ptr) + 8))) = 0;
     }
-    internal static int* bej(std.ey* vector, std.gl _First, std.gl _Last, int* _Ptr)
+    internal static int* bej(std.ey* vector, std.int_const_iterator _First, std.int_const_iterator _Last, int* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        std.gl last;
+        std.int_const_iterator last;
         last = _Last;
-        std.gl first;
+        std.int_const_iterator first;
         first = _First;
-        return bfs(first, last, _Ptr, (std.ic*)((nint)vector + 12), tag);
+        return bfs(first, last, _Ptr, (std.int_allocator*)((nint)vector + 12), tag);
     }
     /// <summary>
     /// Destroys the record, then frees its block only when bit 0 of flags is set. The same address
@@ -1176,15 +1176,15 @@ internal unsafe partial class Module1
     /// <summary>
     /// Difference between two point iterators, counted in 28-byte records.
     /// </summary>
-    internal static int beo(std.fy* iterator, std.fz* _Right)
+    internal static int beo(std.point_iterator* iterator, std.point_const_iterator* _Right)
     {
         return (*(int*)iterator - *(int*)_Right) / 28;
     }
-    internal static int bep(std.fz* iterator, std.fz* _Right)
+    internal static int bep(std.point_const_iterator* iterator, std.point_const_iterator* _Right)
     {
         return (*(int*)iterator - *(int*)_Right) / 28;
     }
-    internal static std._Nonscalar_ptr_iterator_tag beq(std.fy* iterator, Point3D** pointer)
+    internal static std._Nonscalar_ptr_iterator_tag beq(std.point_iterator* iterator, Point3D** pointer)
     {
         return default(std._Nonscalar_ptr_iterator_tag);
     }
@@ -1279,8 +1279,8 @@ internal unsafe partial class Module1
         if (count != 0)
         {
             int* first = (int*)@new((uint)(count * 4));
-            std.gl begin;
-            std.gl end;
+            std.int_const_iterator begin;
+            std.int_const_iterator end;
             amd(_Right, &begin);
             ame(_Right, &end);
             int* last = bej(target, begin, end, first);
@@ -1305,7 +1305,7 @@ internal unsafe partial class Module1
                 (*(int*)target) = (int)first;
                 (*(int*)((nint)target + 8)) = (int)first + count * 4;
             }
-            int* last = bbt((int*)(*(int*)_Right), (int*)(*(int*)((nint)_Right + 4)), (int*)(*(int*)target), (std.ic*)((nint)target + 12), default(std._Scalar_ptr_iterator_tag));
+            int* last = bbt((int*)(*(int*)_Right), (int*)(*(int*)((nint)_Right + 4)), (int*)(*(int*)target), (std.int_allocator*)((nint)target + 12), default(std._Scalar_ptr_iterator_tag));
             (*(int*)((nint)target + 4)) = (int)last;
         }
         return target;
@@ -1324,8 +1324,8 @@ internal unsafe partial class Module1
             capacity = size + (int)count;
         }
         int* first = (int*)@new((uint)(capacity * 4));
-        std.gk begin;
-        std.gk end;
+        std.int_iterator begin;
+        std.int_iterator end;
         bbf(&begin, (int*)(*(int*)vector));
         bbf(&end, (int*)(*(int*)((nint)vector + 4)));
         int* last = bbn(vector, begin, end, first);
@@ -1338,7 +1338,7 @@ internal unsafe partial class Module1
     /// Copy-constructs the point records of [_First, _Last) into raw storage at _Dest, lists
     /// copied, and returns one past the last written.
     /// </summary>
-    internal static Point3D* ber(std.fy _First, std.fy _Last, Point3D* _Dest, std.ii* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    internal static Point3D* ber(std.point_iterator _First, std.point_iterator _Last, Point3D* _Dest, std.point_allocator* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; *(int*)&_First != *(int*)&_Last; (*(int*)&_First) = (*(int*)&_First) + 28)
         {
@@ -1347,7 +1347,7 @@ internal unsafe partial class Module1
         }
         return _Dest;
     }
-    internal static int* bex(std.gk _First, std.gk _Last, int* _Dest, std.ic* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    internal static int* bex(std.int_iterator _First, std.int_iterator _Last, int* _Dest, std.int_allocator* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; *(int*)&_First != *(int*)&_Last; (*(int*)&_First) = (*(int*)&_First) + 4)
         {
@@ -1356,9 +1356,9 @@ internal unsafe partial class Module1
         }
         return _Dest;
     }
-    internal static int* bfs(std.gl _First, std.gl _Last, int* _Dest, std.ic* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    internal static int* bfs(std.int_const_iterator _First, std.int_const_iterator _Last, int* _Dest, std.int_allocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
-        return bex(*(std.gk*)&_First, *(std.gk*)&_Last, _Dest, _Al, tag);
+        return bex(*(std.int_iterator*)&_First, *(std.int_iterator*)&_Last, _Dest, _Al, tag);
     }
     /// <summary>
     /// Orders the three ints so that their median lies at *_Mid.

@@ -37,58 +37,57 @@ namespace std
     /// List of point records, laid out as ey.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16)]
-    internal struct he
+    internal struct point_list
     {
     }
     /// <summary>
-    /// Iterators over ints (gk, gl) and point records (fy, fz): one 32-bit word holding the
-    /// element's address.
+    /// Iterators over ints and point records: one 32-bit word holding the element's address.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct gk
+    internal struct int_iterator
     {
     }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct gl
+    internal struct int_const_iterator
     {
     }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct fy
+    internal struct point_iterator
     {
     }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct fz
+    internal struct point_const_iterator
     {
     }
     /// <summary>
     /// Pair of two int pointers as 32-bit words.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct kj
+    internal struct int_pointer_pair
     {
     }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
-    internal struct ic
+    internal struct int_allocator
     {
     }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
-    internal struct ig
+    internal struct camera_allocator
     {
     }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
-    internal struct ii
+    internal struct point_allocator
     {
     }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
-    internal struct ik
+    internal struct vertex_allocator
     {
     }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
-    internal struct im
+    internal struct face_allocator
     {
     }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
-    internal struct ip
+    internal struct int_list_allocator
     {
     }
     [StructLayout(LayoutKind.Sequential, Size = 1)]

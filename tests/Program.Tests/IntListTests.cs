@@ -31,15 +31,15 @@ public unsafe class IntListTests
     public void CopyingIntRangesIntoRawStorageReturnsOnePastTheLastWritten()
     {
         std.ey* list = Heap.List(4, 8, 15);
-        std.gk first;
-        std.gk last;
+        std.int_iterator first;
+        std.int_iterator last;
         Module1.bbf(&first, (int*)(*(int*)list));
         Module1.bbf(&last, (int*)(*(int*)((nint)list + 4)));
         int* copy = (int*)Module1.@new(12);
         Assert.Equal((nint)(copy + 3), (nint)Module1.bbn(list, first, last, copy));
         Assert.Equal(new[] { 4, 8, 15 }, Heap.Words(copy, 3));
-        std.gl begin;
-        std.gl end;
+        std.int_const_iterator begin;
+        std.int_const_iterator end;
         Module1.amd(list, &begin);
         Module1.ame(list, &end);
         copy = (int*)Module1.@new(12);

@@ -38,11 +38,11 @@ public unsafe class RecordTests
     {
         Point3D* source = Heap.Points(3);
         Point3D* copy = (Point3D*)Module1.@new(84);
-        std.fy first;
-        std.fy last;
+        std.point_iterator first;
+        std.point_iterator last;
         *(int*)&first = (int)source;
         *(int*)&last = (int)(source + 3);
-        Point3D* end = Module1.bbk((std.he*)Module1.@new(16), first, last, copy);
+        Point3D* end = Module1.bbk((std.point_list*)Module1.@new(16), first, last, copy);
         Assert.Equal(3, Module1.bdj(copy, end));
         for (int i = 0; i < 3; i++)
         {

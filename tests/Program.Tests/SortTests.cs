@@ -21,7 +21,7 @@ public unsafe class SortTests
     private static int Partition(int[] values)
     {
         int* range = Heap.Range(values);
-        std.kj* band = (std.kj*)Module1.@new(8);
+        std.int_pointer_pair* band = (std.int_pointer_pair*)Module1.@new(8);
         Module1.bbp(band, range, range + values.Length);
         int from = (int)((int*)(*(int*)band) - range);
         int to = (int)((int*)(*(int*)((nint)band + 4)) - range);
