@@ -8,7 +8,7 @@ unsafe
     foreach (string argument in args)
     {
         int value = int.Parse(argument);
-        Module1.bmx(&list, &value);
+        Module1.AppendInt(&list, &value);
     }
     int* first = (int*)(*(int*)&list);
     int* last = (int*)(*(int*)((nint)(&list) + 4));
@@ -19,5 +19,5 @@ unsafe
         Console.Write(value == first ? $"{*value}" : $" {*value}");
     }
     Console.WriteLine();
-    Module1.bei(&list);
+    Module1.Destroy(&list);
 }

@@ -9,7 +9,7 @@ internal unsafe partial class Module1
     /// then sees a null buffer and frees nothing. The same pattern is repeated below for points,
     /// faces at offset 68 and bare lists.
     /// </summary>
-    internal static void baz(Point3D* point)
+    internal static void DestroyPoint(Point3D* point)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)point + 12);
@@ -26,7 +26,7 @@ internal unsafe partial class Module1
     /// Only the face's index list at offset 68 is reset to empty. The face's other fields are left
     /// as they are.
     /// </summary>
-    internal static Face* bba(Face* face)
+    internal static Face* ConstructFace(Face* face)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)face + 68);
@@ -38,13 +38,13 @@ internal unsafe partial class Module1
     /// <summary>
     /// Copy-constructs the face: its 68 bytes of face data, then its own copy of the index list.
     /// </summary>
-    internal static Face* bba(Face* target, Face* source)
+    internal static Face* ConstructFace(Face* target, Face* source)
     {
         memmove((void*)target, (void*)source, 68u);
-        ama((std.ey*)((nint)target + 68), (std.ey*)((nint)source + 68));
+        ConstructIntList((std.ey*)((nint)target + 68), (std.ey*)((nint)source + 68));
         return target;
     }
-    internal static void bbb(Face* face)
+    internal static void DestroyFace(Face* face)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)face + 68);
@@ -57,31 +57,31 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
         (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
     }
-    internal static Point3D* bbc(Point3D* target, Point3D* source)
+    internal static Point3D* AssignPoint(Point3D* target, Point3D* source)
     {
         (*(float*)target) = (*(float*)source);
         (*(float*)((nint)(target) + 4)) = (*(float*)((nint)(source) + 4));
         (*(float*)((nint)(target) + 8)) = (*(float*)((nint)(source) + 8));
-        amc((std.ey*)((nint)target + 12), (std.ey*)((nint)source + 12));
+        AssignIntList((std.ey*)((nint)target + 12), (std.ey*)((nint)source + 12));
         return target;
     }
-    internal static std.ey* bmw(std.ey* target, std.ey* _Right)
+    internal static std.ey* MoveAssignIntList(std.ey* target, std.ey* _Right)
     {
-        bbh(target, _Right);
+        MoveIntList(target, _Right);
         return target;
     }
-    internal static void bbe(std.point_list* vector, Point3D* first, Point3D* last)
+    internal static void DestroyPoints(std.point_list* vector, Point3D* first, Point3D* last)
     {
     }
     /// <summary>
     /// The iterator is a single 32-bit word holding the element address.
     /// </summary>
-    internal static std.int_iterator* bbf(std.int_iterator* iterator, int* _Right)
+    internal static std.int_iterator* MakeIntIterator(std.int_iterator* iterator, int* _Right)
     {
         (*(int*)iterator) = (int)_Right;
         return iterator;
     }
-    internal static int* bbg(std.int_iterator* iterator)
+    internal static int* IntIteratorPointer(std.int_iterator* iterator)
     {
         return (int*)(*(int*)iterator);
     }
@@ -90,7 +90,7 @@ internal unsafe partial class Module1
     /// the source's three pointers, and the source is left empty, so each buffer keeps a single
     /// owner.
     /// </summary>
-    internal static void bbh(std.ey* target, std.ey* _Right)
+    internal static void MoveIntList(std.ey* target, std.ey* _Right)
     {
         // On self-assignment, the release step would free the very buffer the list is about to
         // take back.
@@ -117,7 +117,7 @@ internal unsafe partial class Module1
     /// Appends *_Val to the int list. The list's first, last and end-of-capacity pointers are
     /// stored as 32-bit ints at offsets 0, 4 and 8.
     /// </summary>
-    internal static void bmx(std.ey* vector, int* _Val)
+    internal static void AppendInt(std.ey* vector, int* _Val)
     {
         uint last;
         bool inside;
@@ -127,13 +127,13 @@ internal unsafe partial class Module1
         if (inside)
         {
             // The element's index is kept instead of its address, so the value is read from
-            // wherever the storage is after apq runs. A value at index 3 sits 12 bytes past first.
+            // wherever the storage is after GrowIntList runs. Index 3 lies 12 bytes past first.
             nint index = ((nint)_Val - *(int*)vector) >> 2;
-            // The list is full when last equals end-of-capacity, and only then is apq asked for
+            // The list is full when last equals end-of-capacity; only then is GrowIntList asked for
             // one more slot.
             if ((int)last == *(int*)((nint)vector + 8))
             {
-                apq(vector, 1u);
+                GrowIntList(vector, 1u);
             }
             int* source = (int*)(index * 4 + *(int*)vector);
             int* slot = (int*)(*(int*)((nint)vector + 4));
@@ -160,7 +160,7 @@ internal unsafe partial class Module1
         {
             if ((int)last == *(int*)((nint)vector + 8))
             {
-                apq(vector, 1u);
+                GrowIntList(vector, 1u);
             }
             int* slot = (int*)(*(int*)((nint)vector + 4));
             int* original = slot;
@@ -183,18 +183,18 @@ internal unsafe partial class Module1
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         }
     }
-    internal static std.int_allocator* bbi(std.ey* vector, std.int_allocator* allocator)
+    internal static std.int_allocator* GetIntAllocator(std.ey* vector, std.int_allocator* allocator)
     {
         return allocator;
     }
-    internal static Point3D* bbk(std.point_list* vector, std.point_iterator _First, std.point_iterator _Last, Point3D* _Ptr)
+    internal static Point3D* CopyPoints(std.point_list* vector, std.point_iterator _First, std.point_iterator _Last, Point3D* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         std.point_iterator last;
         last = _Last;
         std.point_iterator first;
         first = _First;
-        return ber(first, last, _Ptr, (std.point_allocator*)((nint)vector + 12), tag);
+        return UninitializedCopy(first, last, _Ptr, (std.point_allocator*)((nint)vector + 12), tag);
     }
     /// <summary>
     /// Rotates so that the record at _Mid becomes first. Returns where the old first record ended
@@ -209,14 +209,14 @@ internal unsafe partial class Module1
         }
         return _First;
     }
-    internal static int* bbn(std.ey* vector, std.int_iterator _First, std.int_iterator _Last, int* _Ptr)
+    internal static int* MoveInts(std.ey* vector, std.int_iterator _First, std.int_iterator _Last, int* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         std.int_iterator last;
         last = _Last;
         std.int_iterator first;
         first = _First;
-        return bex(first, last, _Ptr, (std.int_allocator*)((nint)vector + 12), tag);
+        return UninitializedCopy(first, last, _Ptr, (std.int_allocator*)((nint)vector + 12), tag);
     }
     internal static int* bbo(int* _First, int* _Mid, int* _Last)
     {
@@ -386,13 +386,13 @@ internal unsafe partial class Module1
     /// Copies the ints with memmove and returns one past the last written slot. For 5 ints it
     /// copies 20 bytes and returns _Dest + 5.
     /// </summary>
-    internal static int* bbt(int* _First, int* _Last, int* _Dest, std.int_allocator* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004)
+    internal static int* UninitializedCopy(int* _First, int* _Last, int* _Dest, std.int_allocator* _Al, std._Scalar_ptr_iterator_tag tag)
     {
         uint byteCount;
         byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
         return (int*)((nint)memmove((void*)_Dest, (void*)_First, byteCount) + (int)byteCount);
     }
-    internal static void bbu(std.camera_allocator* _Alval, Camera* _Pdest, Camera* _Src)
+    internal static void ConstructValue(std.camera_allocator* _Alval, Camera* _Pdest, Camera* _Src)
     {
         Camera* original;
         original = (Camera*)_Pdest;
@@ -402,7 +402,7 @@ internal unsafe partial class Module1
         {
             if (_Pdest != null)
             {
-                alg(_Pdest, _Src);
+                ConstructCamera(_Pdest, _Src);
             }
             constructed = true;
         }
@@ -414,11 +414,11 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bbv(std.camera_allocator* _Alval, Camera* _Pdest)
+    internal static void DestroyValue(std.camera_allocator* _Alval, Camera* _Pdest)
     {
-        alk(_Pdest);
+        DestroyCamera(_Pdest);
     }
-    internal static void bbw(std.point_allocator* _Alval, Point3D* _Pdest, Point3D* _Src)
+    internal static void ConstructValue(std.point_allocator* _Alval, Point3D* _Pdest, Point3D* _Src)
     {
         Point3D* original;
         original = (Point3D*)_Pdest;
@@ -431,7 +431,7 @@ internal unsafe partial class Module1
                 (*(float*)_Pdest) = (*(float*)_Src);
                 (*(float*)((nint)(_Pdest) + 4)) = (*(float*)((nint)(_Src) + 4));
                 (*(float*)((nint)(_Pdest) + 8)) = (*(float*)((nint)(_Src) + 8));
-                ama((std.ey*)((nint)_Pdest + 12), (std.ey*)((nint)_Src + 12));
+                ConstructIntList((std.ey*)((nint)_Pdest + 12), (std.ey*)((nint)_Src + 12));
             }
             constructed = true;
         }
@@ -443,7 +443,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bbx(std.point_allocator* _Alval, Point3D* _Pdest)
+    internal static void DestroyValue(std.point_allocator* _Alval, Point3D* _Pdest)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)_Pdest + 12);
@@ -456,10 +456,10 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
         (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
     }
-    internal static void bbz(std.vertex_allocator* _Alval, Vertex* _Pdest)
+    internal static void DestroyValue(std.vertex_allocator* _Alval, Vertex* _Pdest)
     {
     }
-    internal static void bca(std.face_allocator* _Alval, Face* _Pdest, Face* _Src)
+    internal static void ConstructValue(std.face_allocator* _Alval, Face* _Pdest, Face* _Src)
     {
         Face* original;
         original = (Face*)_Pdest;
@@ -469,7 +469,7 @@ internal unsafe partial class Module1
         {
             if (_Pdest != null)
             {
-                bba(_Pdest, _Src);
+                ConstructFace(_Pdest, _Src);
             }
             constructed = true;
         }
@@ -481,7 +481,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bcb(std.face_allocator* _Alval, Face* _Pdest)
+    internal static void DestroyValue(std.face_allocator* _Alval, Face* _Pdest)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)_Pdest + 68);
@@ -494,7 +494,7 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
         (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
     }
-    internal static void bcc(std.int_list_allocator* _Alval, std.ey* _Pdest, std.ey* _Src)
+    internal static void ConstructValue(std.int_list_allocator* _Alval, std.ey* _Pdest, std.ey* _Src)
     {
         std.ey* original;
         original = (std.ey*)_Pdest;
@@ -502,14 +502,14 @@ internal unsafe partial class Module1
         constructed = false;
         try
         {
-            // The destination is raw memory, so its three words are zeroed first. This way bbh's
+            // The destination is raw memory; its three words are zeroed first, so MoveIntList's
             // release step sees an empty list and frees nothing.
             if (_Pdest != null)
             {
                 (*(int*)_Pdest) = 0;
                 (*(int*)((std.ey*)((nint)(_Pdest) + 4))) = 0;
                 (*(int*)((std.ey*)((nint)(_Pdest) + 8))) = 0;
-                bbh(_Pdest, _Src);
+                MoveIntList(_Pdest, _Src);
             }
             constructed = true;
         }
@@ -521,7 +521,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bcd(std.int_list_allocator* _Alval, std.ey* _Pdest)
+    internal static void DestroyValue(std.int_list_allocator* _Alval, std.ey* _Pdest)
     {
         if (*(int*)_Pdest != 0)
         {
@@ -556,7 +556,7 @@ internal unsafe partial class Module1
     {
         return null;
     }
-    internal static int* bck(int* _First, int* _Last, int* _Dest, std.int_allocator* __unnamed003, int* __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static int* UninitializedMove(int* _First, int* _Last, int* _Dest, std.int_allocator* _Al, int* valueTag, std._Scalar_ptr_iterator_tag tag)
     {
         uint byteCount;
         byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
@@ -567,7 +567,7 @@ internal unsafe partial class Module1
         return _Arg;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool bcr(std.int_allocator* _Left, std.int_allocator* _Right)
+    internal static bool IntAllocatorsDiffer(std.int_allocator* _Left, std.int_allocator* _Right)
     {
         return false;
     }
@@ -579,7 +579,7 @@ internal unsafe partial class Module1
     /// Constructs a copy in place. A null slot constructs nothing. If the copy throws, constructed
     /// stays false and the two-argument delete runs for the slot before the exception continues.
     /// </summary>
-    internal static void bct(std.int_allocator* _Alval, int* _Pdest, int* _Src)
+    internal static void ConstructValue(std.int_allocator* _Alval, int* _Pdest, int* _Src)
     {
         int* original;
         original = (int*)_Pdest;
@@ -601,7 +601,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bnh(std.int_allocator* allocator, int* _Ptr, int* _Val)
+    internal static void Construct(std.int_allocator* allocator, int* _Ptr, int* _Val)
     {
         int* original;
         original = (int*)_Ptr;
@@ -623,7 +623,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bcu(std.camera_allocator* allocator, Camera* _Ptr, Camera* _Val)
+    internal static void Construct(std.camera_allocator* allocator, Camera* _Ptr, Camera* _Val)
     {
         Camera* original;
         original = (Camera*)_Ptr;
@@ -633,7 +633,7 @@ internal unsafe partial class Module1
         {
             if (_Ptr != null)
             {
-                alg(_Ptr, _Val);
+                ConstructCamera(_Ptr, _Val);
             }
             constructed = true;
         }
@@ -645,11 +645,11 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bcv(std.camera_allocator* allocator, Camera* _Ptr)
+    internal static void Destroy(std.camera_allocator* allocator, Camera* _Ptr)
     {
-        alk(_Ptr);
+        DestroyCamera(_Ptr);
     }
-    internal static void bcw(std.point_allocator* allocator, Point3D* _Ptr, Point3D* _Val)
+    internal static void Construct(std.point_allocator* allocator, Point3D* _Ptr, Point3D* _Val)
     {
         Point3D* original;
         original = (Point3D*)_Ptr;
@@ -662,7 +662,7 @@ internal unsafe partial class Module1
                 (*(float*)_Ptr) = (*(float*)_Val);
                 (*(float*)((nint)(_Ptr) + 4)) = (*(float*)((nint)(_Val) + 4));
                 (*(float*)((nint)(_Ptr) + 8)) = (*(float*)((nint)(_Val) + 8));
-                ama((std.ey*)((nint)_Ptr + 12), (std.ey*)((nint)_Val + 12));
+                ConstructIntList((std.ey*)((nint)_Ptr + 12), (std.ey*)((nint)_Val + 12));
             }
             constructed = true;
         }
@@ -674,7 +674,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bcx(std.point_allocator* allocator, Point3D* _Ptr)
+    internal static void Destroy(std.point_allocator* allocator, Point3D* _Ptr)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)_Ptr + 12);
@@ -687,10 +687,10 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
         (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
     }
-    internal static void bcz(std.vertex_allocator* allocator, Vertex* _Ptr)
+    internal static void Destroy(std.vertex_allocator* allocator, Vertex* _Ptr)
     {
     }
-    internal static void bda(std.face_allocator* allocator, Face* _Ptr, Face* _Val)
+    internal static void Construct(std.face_allocator* allocator, Face* _Ptr, Face* _Val)
     {
         Face* original;
         original = (Face*)_Ptr;
@@ -700,7 +700,7 @@ internal unsafe partial class Module1
         {
             if (_Ptr != null)
             {
-                bba(_Ptr, _Val);
+                ConstructFace(_Ptr, _Val);
             }
             constructed = true;
         }
@@ -712,7 +712,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bdb(std.face_allocator* allocator, Face* _Ptr)
+    internal static void Destroy(std.face_allocator* allocator, Face* _Ptr)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)_Ptr + 68);
@@ -725,7 +725,7 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
         (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
     }
-    internal static void bdc(std.int_list_allocator* allocator, std.ey* _Ptr, std.ey* _Val)
+    internal static void Construct(std.int_list_allocator* allocator, std.ey* _Ptr, std.ey* _Val)
     {
         std.ey* original;
         original = (std.ey*)_Ptr;
@@ -738,7 +738,7 @@ internal unsafe partial class Module1
                 (*(int*)_Ptr) = 0;
                 (*(int*)((std.ey*)((nint)(_Ptr) + 4))) = 0;
                 (*(int*)((std.ey*)((nint)(_Ptr) + 8))) = 0;
-                bbh(_Ptr, _Val);
+                MoveIntList(_Ptr, _Val);
             }
             constructed = true;
         }
@@ -750,7 +750,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bdd(std.int_list_allocator* allocator, std.ey* _Ptr)
+    internal static void Destroy(std.int_list_allocator* allocator, std.ey* _Ptr)
     {
         if (*(int*)_Ptr != 0)
         {
@@ -762,40 +762,40 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(_Ptr) + 8))) = 0;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static Point3D* bay(Point3D* target, Point3D* source)
+    internal static Point3D* ConstructPoint(Point3D* target, Point3D* source)
     {
         (*(float*)target) = (*(float*)source);
         (*(float*)((nint)(target) + 4)) = (*(float*)((nint)(source) + 4));
         (*(float*)((nint)(target) + 8)) = (*(float*)((nint)(source) + 8));
-        ama((std.ey*)((nint)target + 12), (std.ey*)((nint)source + 12));
+        ConstructIntList((std.ey*)((nint)target + 12), (std.ey*)((nint)source + 12));
         return target;
     }
-    internal static std.ey* bni(std.ey* target, std.ey* _Right)
+    internal static std.ey* MoveConstructIntList(std.ey* target, std.ey* _Right)
     {
         (*(int*)target) = 0;
         (*(int*)((std.ey*)((nint)(target) + 4))) = 0;
         (*(int*)((std.ey*)((nint)(target) + 8))) = 0;
-        bbh(target, _Right);
+        MoveIntList(target, _Right);
         return target;
     }
     /// <summary>
-    /// The begin iterator copies the first pointer at offset 0, and the end iterator made by ame
+    /// The begin iterator copies the first pointer at offset 0, and the one made by IntListEnd
     /// copies the last pointer at offset 4.
     /// </summary>
-    internal static std.int_const_iterator* amd(std.ey* vector, std.int_const_iterator* iterator)
+    internal static std.int_const_iterator* IntListBegin(std.ey* vector, std.int_const_iterator* iterator)
     {
         (*(int*)iterator) = (*(int*)vector);
         return iterator;
     }
-    internal static std.int_const_iterator* ame(std.ey* vector, std.int_const_iterator* iterator)
+    internal static std.int_const_iterator* IntListEnd(std.ey* vector, std.int_const_iterator* iterator)
     {
         (*(int*)iterator) = (*(int*)((std.ey*)((nint)(vector) + 4)));
         return iterator;
     }
-    internal static Point3D* bdf(std.point_iterator _First, std.point_iterator _Last, Point3D* _Dest, std.point_allocator* _Al)
+    internal static Point3D* UninitializedCopy(std.point_iterator _First, std.point_iterator _Last, Point3D* _Dest, std.point_allocator* _Al)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return ber(_First, _Last, _Dest, _Al, tag);
+        return UninitializedCopy(_First, _Last, _Dest, _Al, tag);
     }
     internal static Point3D* bdg(Point3D* _Src)
     {
@@ -823,10 +823,10 @@ internal unsafe partial class Module1
     {
         (*(int*)_Where) = (*(int*)_Where) + _Off * 28;
     }
-    internal static int* bdm(std.int_iterator _First, std.int_iterator _Last, int* _Dest, std.int_allocator* _Al)
+    internal static int* UninitializedCopy(std.int_iterator _First, std.int_iterator _Last, int* _Dest, std.int_allocator* _Al)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return bex(_First, _Last, _Dest, _Al, tag);
+        return UninitializedCopy(_First, _Last, _Dest, _Al, tag);
     }
     internal static int* bdn(int* _Src)
     {
@@ -916,7 +916,7 @@ internal unsafe partial class Module1
         *_Left = *_Right;
         *_Right = held;
     }
-    internal static std.int_pointer_pair* bdu(std.int_pointer_pair* pair, int** _Val1, int** _Val2)
+    internal static std.int_pointer_pair* MakeIntPointerPair(std.int_pointer_pair* pair, int** _Val1, int** _Val2)
     {
         (*(int*)pair) = (*(int*)_Val1);
         (*(int*)((std.int_pointer_pair*)((nint)(pair) + 4))) = (*(int*)_Val2);
@@ -1051,15 +1051,15 @@ internal unsafe partial class Module1
         return _Arg;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool bed(std.int_allocator* left, std.int_allocator* right)
+    internal static bool IntAllocatorsEqual(std.int_allocator* left, std.int_allocator* right)
     {
         return true;
     }
-    internal static void bee(Camera* _Ptr)
+    internal static void Destroy(Camera* _Ptr)
     {
-        alk(_Ptr);
+        DestroyCamera(_Ptr);
     }
-    internal static void bef(Point3D* _Ptr)
+    internal static void Destroy(Point3D* _Ptr)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)_Ptr + 12);
@@ -1072,10 +1072,10 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
         (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
     }
-    internal static void beg(Vertex* _Ptr)
+    internal static void Destroy(Vertex* _Ptr)
     {
     }
-    internal static void beh(Face* _Ptr)
+    internal static void Destroy(Face* _Ptr)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)_Ptr + 68);
@@ -1088,7 +1088,7 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(indices) + 4))) = 0;
         (*(int*)((std.ey*)((nint)(indices) + 8))) = 0;
     }
-    internal static void bei(std.ey* _Ptr)
+    internal static void Destroy(std.ey* _Ptr)
     {
         if (*(int*)_Ptr != 0)
         {
@@ -1099,29 +1099,29 @@ internal unsafe partial class Module1
         (*(int*)((std.ey*)((nint)(_Ptr) + 4))) = 0;
         (*(int*)((std.ey*)((nint)(_Ptr) + 8))) = 0;
     }
-    internal static int* bej(std.ey* vector, std.int_const_iterator _First, std.int_const_iterator _Last, int* _Ptr)
+    internal static int* CopyInts(std.ey* vector, std.int_const_iterator _First, std.int_const_iterator _Last, int* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         std.int_const_iterator last;
         last = _Last;
         std.int_const_iterator first;
         first = _First;
-        return bfs(first, last, _Ptr, (std.int_allocator*)((nint)vector + 12), tag);
+        return UninitializedCopy(first, last, _Ptr, (std.int_allocator*)((nint)vector + 12), tag);
     }
     /// <summary>
     /// Destroys the record, then frees its block only when bit 0 of flags is set. The same address
     /// is returned in both cases, and with bit 0 set that block has already been freed.
     /// </summary>
-    internal static void* bek(Camera* camera, uint flags)
+    internal static void* DeleteCamera(Camera* camera, uint flags)
     {
-        alk(camera);
+        DestroyCamera(camera);
         if ((flags & 1u) != 0u)
         {
             delete((void*)camera);
         }
         return (void*)camera;
     }
-    internal static void* bel(Point3D* point, uint flags)
+    internal static void* DeletePoint(Point3D* point, uint flags)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)point + 12);
@@ -1139,7 +1139,7 @@ internal unsafe partial class Module1
         }
         return (void*)point;
     }
-    internal static void* bem(Face* face, uint flags)
+    internal static void* DeleteFace(Face* face, uint flags)
     {
         std.ey* indices;
         indices = (std.ey*)((nint)face + 68);
@@ -1157,7 +1157,7 @@ internal unsafe partial class Module1
         }
         return (void*)face;
     }
-    internal static void* ben(std.ey* vector, uint flags)
+    internal static void* DeleteIntList(std.ey* vector, uint flags)
     {
         if (*(int*)vector != 0)
         {
@@ -1270,7 +1270,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Copy-constructs an int list into raw memory, with a block of exactly the source's count.
     /// </summary>
-    internal static std.ey* ama(std.ey* target, std.ey* _Right)
+    internal static std.ey* ConstructIntList(std.ey* target, std.ey* _Right)
     {
         (*(int*)target) = 0;
         (*(int*)((std.ey*)((nint)(target) + 4))) = 0;
@@ -1281,9 +1281,9 @@ internal unsafe partial class Module1
             int* first = (int*)@new((uint)(count * 4));
             std.int_const_iterator begin;
             std.int_const_iterator end;
-            amd(_Right, &begin);
-            ame(_Right, &end);
-            int* last = bej(target, begin, end, first);
+            IntListBegin(_Right, &begin);
+            IntListEnd(_Right, &end);
+            int* last = CopyInts(target, begin, end, first);
             (*(int*)target) = (int)first;
             (*(int*)((nint)target + 4)) = (int)last;
             (*(int*)((nint)target + 8)) = (int)last;
@@ -1293,19 +1293,19 @@ internal unsafe partial class Module1
     /// <summary>
     /// Copy-assigns an int list. The target's block is replaced only when it is too small.
     /// </summary>
-    internal static std.ey* amc(std.ey* target, std.ey* _Right)
+    internal static std.ey* AssignIntList(std.ey* target, std.ey* _Right)
     {
         if (target != _Right)
         {
             int count = (*(int*)((nint)_Right + 4) - *(int*)_Right) >> 2;
             if ((*(int*)((nint)target + 8) - *(int*)target) >> 2 < count)
             {
-                bei(target);
+                Destroy(target);
                 int* first = (int*)@new((uint)(count * 4));
                 (*(int*)target) = (int)first;
                 (*(int*)((nint)target + 8)) = (int)first + count * 4;
             }
-            int* last = bbt((int*)(*(int*)_Right), (int*)(*(int*)((nint)_Right + 4)), (int*)(*(int*)target), (std.int_allocator*)((nint)target + 12), default(std._Scalar_ptr_iterator_tag));
+            int* last = UninitializedCopy((int*)(*(int*)_Right), (int*)(*(int*)((nint)_Right + 4)), (int*)(*(int*)target), (std.int_allocator*)((nint)target + 12), default(std._Scalar_ptr_iterator_tag));
             (*(int*)((nint)target + 4)) = (int)last;
         }
         return target;
@@ -1314,7 +1314,7 @@ internal unsafe partial class Module1
     /// Makes room for count more ints: the capacity grows by half, and at least to the size plus
     /// count. The ints move to the new block in order.
     /// </summary>
-    internal static void apq(std.ey* vector, uint count)
+    internal static void GrowIntList(std.ey* vector, uint count)
     {
         int size = (*(int*)((nint)vector + 4) - *(int*)vector) >> 2;
         int capacity = (*(int*)((nint)vector + 8) - *(int*)vector) >> 2;
@@ -1326,10 +1326,10 @@ internal unsafe partial class Module1
         int* first = (int*)@new((uint)(capacity * 4));
         std.int_iterator begin;
         std.int_iterator end;
-        bbf(&begin, (int*)(*(int*)vector));
-        bbf(&end, (int*)(*(int*)((nint)vector + 4)));
-        int* last = bbn(vector, begin, end, first);
-        bei(vector);
+        MakeIntIterator(&begin, (int*)(*(int*)vector));
+        MakeIntIterator(&end, (int*)(*(int*)((nint)vector + 4)));
+        int* last = MoveInts(vector, begin, end, first);
+        Destroy(vector);
         (*(int*)vector) = (int)first;
         (*(int*)((nint)vector + 4)) = (int)last;
         (*(int*)((nint)vector + 8)) = (int)first + capacity * 4;
@@ -1338,27 +1338,27 @@ internal unsafe partial class Module1
     /// Copy-constructs the point records of [_First, _Last) into raw storage at _Dest, lists
     /// copied, and returns one past the last written.
     /// </summary>
-    internal static Point3D* ber(std.point_iterator _First, std.point_iterator _Last, Point3D* _Dest, std.point_allocator* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    internal static Point3D* UninitializedCopy(std.point_iterator _First, std.point_iterator _Last, Point3D* _Dest, std.point_allocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; *(int*)&_First != *(int*)&_Last; (*(int*)&_First) = (*(int*)&_First) + 28)
         {
-            bbw(_Al, _Dest, (Point3D*)(*(int*)&_First));
+            ConstructValue(_Al, _Dest, (Point3D*)(*(int*)&_First));
             _Dest = (Point3D*)((nint)_Dest + 28);
         }
         return _Dest;
     }
-    internal static int* bex(std.int_iterator _First, std.int_iterator _Last, int* _Dest, std.int_allocator* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    internal static int* UninitializedCopy(std.int_iterator _First, std.int_iterator _Last, int* _Dest, std.int_allocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; *(int*)&_First != *(int*)&_Last; (*(int*)&_First) = (*(int*)&_First) + 4)
         {
-            bct(_Al, _Dest, (int*)(*(int*)&_First));
+            ConstructValue(_Al, _Dest, (int*)(*(int*)&_First));
             _Dest = _Dest + 1;
         }
         return _Dest;
     }
-    internal static int* bfs(std.int_const_iterator _First, std.int_const_iterator _Last, int* _Dest, std.int_allocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    internal static int* UninitializedCopy(std.int_const_iterator _First, std.int_const_iterator _Last, int* _Dest, std.int_allocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
-        return bex(*(std.int_iterator*)&_First, *(std.int_iterator*)&_Last, _Dest, _Al, tag);
+        return UninitializedCopy(*(std.int_iterator*)&_First, *(std.int_iterator*)&_Last, _Dest, _Al, tag);
     }
     /// <summary>
     /// Orders the three ints so that their median lies at *_Mid.
@@ -1467,7 +1467,7 @@ internal unsafe partial class Module1
         *_Left = *_Right;
         *_Right = held;
     }
-    internal static Camera* alg(Camera* target, Camera* source)
+    internal static Camera* ConstructCamera(Camera* target, Camera* source)
     {
         *target = *source;
         return target;
@@ -1475,7 +1475,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// A camera owns no list, so destroying it releases nothing.
     /// </summary>
-    internal static void alk(Camera* camera)
+    internal static void DestroyCamera(Camera* camera)
     {
     }
 }

@@ -13,7 +13,7 @@ internal static unsafe class Heap
         foreach (int value in values)
         {
             *slot = value;
-            Module1.bmx(list, slot);
+            Module1.AppendInt(list, slot);
         }
         return list;
     }

@@ -23,7 +23,7 @@ public unsafe class IntListTests
     {
         std.ey* list = Heap.List(7, 2);
         Assert.Equal(*(int*)((nint)list + 8), *(int*)((nint)list + 4));
-        Module1.bmx(list, (int*)(*(int*)list) + 1);
+        Module1.AppendInt(list, (int*)(*(int*)list) + 1);
         Assert.Equal(new[] { 7, 2, 2 }, Heap.Ints(list));
     }
 
@@ -33,17 +33,17 @@ public unsafe class IntListTests
         std.ey* list = Heap.List(4, 8, 15);
         std.int_iterator first;
         std.int_iterator last;
-        Module1.bbf(&first, (int*)(*(int*)list));
-        Module1.bbf(&last, (int*)(*(int*)((nint)list + 4)));
+        Module1.MakeIntIterator(&first, (int*)(*(int*)list));
+        Module1.MakeIntIterator(&last, (int*)(*(int*)((nint)list + 4)));
         int* copy = (int*)Module1.@new(12);
-        Assert.Equal((nint)(copy + 3), (nint)Module1.bbn(list, first, last, copy));
+        Assert.Equal((nint)(copy + 3), (nint)Module1.MoveInts(list, first, last, copy));
         Assert.Equal(new[] { 4, 8, 15 }, Heap.Words(copy, 3));
         std.int_const_iterator begin;
         std.int_const_iterator end;
-        Module1.amd(list, &begin);
-        Module1.ame(list, &end);
+        Module1.IntListBegin(list, &begin);
+        Module1.IntListEnd(list, &end);
         copy = (int*)Module1.@new(12);
-        Assert.Equal((nint)(copy + 3), (nint)Module1.bej(list, begin, end, copy));
+        Assert.Equal((nint)(copy + 3), (nint)Module1.CopyInts(list, begin, end, copy));
         Assert.Equal(new[] { 4, 8, 15 }, Heap.Words(copy, 3));
     }
 
@@ -53,13 +53,13 @@ public unsafe class IntListTests
         std.ey* source = Heap.List(3, 1);
         std.ey* target = Heap.List(8);
         int block = *(int*)source;
-        Module1.bmw(target, source);
+        Module1.MoveAssignIntList(target, source);
         Assert.Equal(block, *(int*)target);
         Assert.Equal(new[] { 3, 1 }, Heap.Ints(target));
         Assert.Equal(new int[3], Heap.Words(source, 3));
-        Module1.bei(target);
+        Module1.Destroy(target);
         Assert.Equal(new int[3], Heap.Words(target, 3));
-        Module1.bei(target);
+        Module1.Destroy(target);
         Assert.Equal(new int[3], Heap.Words(target, 3));
     }
 }

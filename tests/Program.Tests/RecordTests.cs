@@ -7,7 +7,7 @@ public unsafe class RecordTests
     {
         Point3D* point = Heap.Points(2) + 1;
         Point3D* copy = (Point3D*)Module1.@new(28);
-        Module1.bay(copy, point);
+        Module1.ConstructPoint(copy, point);
         Assert.Equal(Heap.Words(point, 3), Heap.Words(copy, 3));
         Assert.Equal(new[] { 1, 11 }, Heap.Ints(Heap.Indices(copy)));
         Assert.NotEqual(*(int*)Heap.Indices(point), *(int*)Heap.Indices(copy));
@@ -19,17 +19,17 @@ public unsafe class RecordTests
         Point3D* points = Heap.Points(2);
         Heap.Fill(Heap.Indices(points + 1), 4, 5, 6);
         int block = *(int*)Heap.Indices(points);
-        Module1.bbc(points, points + 1);
+        Module1.AssignPoint(points, points + 1);
         Assert.Equal(Heap.Words(points + 1, 3), Heap.Words(points, 3));
         Assert.Equal(new[] { 4, 5, 6 }, Heap.Ints(Heap.Indices(points)));
         Assert.NotEqual(block, *(int*)Heap.Indices(points));
         Assert.NotEqual(*(int*)Heap.Indices(points + 1), *(int*)Heap.Indices(points));
         block = *(int*)Heap.Indices(points);
         Heap.Fill(Heap.Indices(points + 1), 9);
-        Module1.bbc(points, points + 1);
+        Module1.AssignPoint(points, points + 1);
         Assert.Equal(new[] { 9 }, Heap.Ints(Heap.Indices(points)));
         Assert.Equal(block, *(int*)Heap.Indices(points));
-        Module1.bbc(points, points);
+        Module1.AssignPoint(points, points);
         Assert.Equal(new[] { 9 }, Heap.Ints(Heap.Indices(points)));
     }
 
@@ -42,7 +42,7 @@ public unsafe class RecordTests
         std.point_iterator last;
         *(int*)&first = (int)source;
         *(int*)&last = (int)(source + 3);
-        Point3D* end = Module1.bbk((std.point_list*)Module1.@new(16), first, last, copy);
+        Point3D* end = Module1.CopyPoints((std.point_list*)Module1.@new(16), first, last, copy);
         Assert.Equal(3, Module1.bdj(copy, end));
         for (int i = 0; i < 3; i++)
         {
@@ -81,12 +81,12 @@ public unsafe class RecordTests
         }
         std.ey* indices = Heap.Fill((std.ey*)((nint)source + 68), 5, 6);
         Face* copy = (Face*)Module1.@new(84);
-        Module1.bca(null, copy, source);
+        Module1.ConstructValue(null, copy, source);
         std.ey* copied = (std.ey*)((nint)copy + 68);
         Assert.Equal(Heap.Words(source, 17), Heap.Words(copy, 17));
         Assert.Equal(new[] { 5, 6 }, Heap.Ints(copied));
         Assert.NotEqual(*(int*)indices, *(int*)copied);
-        Module1.bbb(copy);
+        Module1.DestroyFace(copy);
         Assert.Equal(new int[3], Heap.Words(copied, 3));
     }
 
@@ -99,7 +99,7 @@ public unsafe class RecordTests
         source[2] = 8f;
         float* copy = (float*)Module1.@new(12);
         new System.Span<float>(copy, 3).Clear();
-        Module1.bbu(null, (Camera*)copy, (Camera*)source);
+        Module1.ConstructValue(null, (Camera*)copy, (Camera*)source);
         Assert.Equal(Heap.Words(source, 3), Heap.Words(copy, 3));
     }
 }
