@@ -12,8 +12,8 @@ unsafe
     }
     int* first = (int*)(*(int*)&list);
     int* last = (int*)(*(int*)((nint)(&list) + 4));
-    Module1.bbq(first, last);
-    Module1.bbr(first, last);
+    Module1.MakeHeap(first, last);
+    Module1.SortHeap(first, last);
     for (int* value = first; value != last; value = value + 1)
     {
         Console.Write(value == first ? $"{*value}" : $" {*value}");

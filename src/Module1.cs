@@ -200,11 +200,11 @@ internal unsafe partial class Module1
     /// Rotates so that the record at _Mid becomes first. Returns where the old first record ended
     /// up: with 5 records and _Mid at index 2, that is _First plus 3 records, or 84 bytes.
     /// </summary>
-    internal static Point3D* bbl(Point3D* _First, Point3D* _Mid, Point3D* _Last)
+    internal static Point3D* RotatePoints(Point3D* _First, Point3D* _Mid, Point3D* _Last)
     {
         if (_First != _Mid && _Mid != _Last)
         {
-            bet(_First, _Mid, _Last, null, null);
+            RotatePointsByCycles(_First, _Mid, _Last, null, null);
             _First = (Point3D*)(((nint)_Last - (nint)_Mid) / 28 * 28 + (nint)_First);
         }
         return _First;
@@ -218,11 +218,11 @@ internal unsafe partial class Module1
         first = _First;
         return UninitializedCopy(first, last, _Ptr, (std.int_allocator*)((nint)vector + 12), tag);
     }
-    internal static int* bbo(int* _First, int* _Mid, int* _Last)
+    internal static int* RotateInts(int* _First, int* _Mid, int* _Last)
     {
         if (_First != _Mid && _Mid != _Last)
         {
-            bey(_First, _Mid, _Last, null, null);
+            RotateIntsByCycles(_First, _Mid, _Last, null, null);
             // Same result for ints: the old first element moves forward by the element count from
             // _Mid to _Last.
             _First = (int*)(((nint)_Last - (nint)_Mid >> 2) * 4 + (nint)_First);
@@ -235,12 +235,12 @@ internal unsafe partial class Module1
     /// and everything after is larger. Equality is tested only with two less-than comparisons. An
     /// empty range would read outside the range at mid and _Last - 4.
     /// </summary>
-    internal static std.int_pointer_pair* bbp(std.int_pointer_pair* result, int* _First, int* _Last)
+    internal static std.int_pointer_pair* PartitionInts(std.int_pointer_pair* result, int* _First, int* _Last)
     {
         int* mid = (int*)(((nint)_Last - (nint)_First >> 2) / 2 * 4 + (nint)_First);
-        // The last argument is _Last - 4 because bds treats its third pointer as the last element,
+        // The last argument is _Last - 4: Median treats its third pointer as the last element,
         // not one past it.
-        bds(_First, mid, (int*)((nint)_Last - 4));
+        Median(_First, mid, (int*)((nint)_Last - 4));
         int* pivotFirst = mid;
         int* pivotLast = (int*)((nint)mid + 4);
         // Grows the equal band leftward over neighbours equal to the pivot, so a run of duplicates
@@ -367,20 +367,20 @@ internal unsafe partial class Module1
     /// <summary>
     /// Heap-building is skipped for ranges of 0 or 1 ints, that is, 4 bytes or fewer.
     /// </summary>
-    internal static void bbq(int* _First, int* _Last)
+    internal static void MakeHeap(int* _First, int* _Last)
     {
         if (!(((uint)((_Last - _First) * 4) & 4294967292) <= 4))
         {
-            bdw(_First, _Last, null, null);
+            BuildMaxHeap(_First, _Last, null, null);
         }
     }
-    internal static void bbr(int* _First, int* _Last)
+    internal static void SortHeap(int* _First, int* _Last)
     {
-        bdx(_First, _Last);
+        SortMaxHeap(_First, _Last);
     }
-    internal static void bbs(int* _First, int* _Last)
+    internal static void InsertionSort(int* _First, int* _Last)
     {
-        bdy(_First, _Last, null);
+        InsertionSortInts(_First, _Last, null);
     }
     /// <summary>
     /// Copies the ints with memmove and returns one past the last written slot. For 5 ints it
@@ -801,25 +801,25 @@ internal unsafe partial class Module1
     {
         return _Src;
     }
-    internal static std.random_access_iterator_tag* bdh(std.random_access_iterator_tag* tag, Point3D** iterator)
+    internal static std.random_access_iterator_tag* PointIteratorCategory(std.random_access_iterator_tag* tag, Point3D** iterator)
     {
         return tag;
     }
-    internal static void bdi(Point3D* _First, Point3D* _Mid, Point3D* _Last, std.random_access_iterator_tag __unnamed003)
+    internal static void RotatePoints(Point3D* _First, Point3D* _Mid, Point3D* _Last, std.random_access_iterator_tag tag)
     {
-        bet(_First, _Mid, _Last, null, null);
+        RotatePointsByCycles(_First, _Mid, _Last, null, null);
     }
     /// <summary>
     /// Point records are 28 bytes apart, so a byte distance of 84 means 3 records.
     /// </summary>
-    internal static int bdj(Point3D* _First, Point3D* _Last)
+    internal static int PointDistance(Point3D* _First, Point3D* _Last)
     {
         return (int)(((nint)_Last - (nint)_First) / 28);
     }
     /// <summary>
     /// Advances a point pointer by _Off records: an _Off of 3 moves it 84 bytes.
     /// </summary>
-    internal static void bdk(Point3D** _Where, int _Off)
+    internal static void AdvancePoint(Point3D** _Where, int _Off)
     {
         (*(int*)_Where) = (*(int*)_Where) + _Off * 28;
     }
@@ -832,19 +832,19 @@ internal unsafe partial class Module1
     {
         return _Src;
     }
-    internal static std.random_access_iterator_tag* bdo(std.random_access_iterator_tag* tag, int** iterator)
+    internal static std.random_access_iterator_tag* IntIteratorCategory(std.random_access_iterator_tag* tag, int** iterator)
     {
         return tag;
     }
-    internal static void bdp(int* _First, int* _Mid, int* _Last, std.random_access_iterator_tag __unnamed003)
+    internal static void RotateInts(int* _First, int* _Mid, int* _Last, std.random_access_iterator_tag tag)
     {
-        bey(_First, _Mid, _Last, null, null);
+        RotateIntsByCycles(_First, _Mid, _Last, null, null);
     }
-    internal static int bdq(int* _First, int* _Last)
+    internal static int IntDistance(int* _First, int* _Last)
     {
         return (int)((nint)_Last - (nint)_First >> 2);
     }
-    internal static void bdr(int** _Where, int _Off)
+    internal static void AdvanceInt(int** _Where, int _Off)
     {
         (*(int*)_Where) = (*(int*)_Where) + (_Off << 2);
     }
@@ -852,20 +852,20 @@ internal unsafe partial class Module1
     /// Places a median at *_Mid. Here _Last is the last element itself, not one past it, and count
     /// is one less than the number of elements.
     /// </summary>
-    internal static void bds(int* _First, int* _Mid, int* _Last)
+    internal static void Median(int* _First, int* _Mid, int* _Last)
     {
         int count = (int)((nint)_Last - (nint)_First >> 2);
-        // Above 40, three spaced triples are fed to bfb before the final three compares. For count
+        // Above 40, three spaced triples go to MedianOfThree before the final compares. For count
         // 100, step is 101 / 8 = 12, giving triples at offsets 0, 12, 24 from _First, at -12, 0,
         // +12 around _Mid, and at -24, -12, 0 from _Last.
         if (40 < count)
         {
             uint step = (uint)((count + 1) / 8);
             int* lower = (int*)((nint)_First + (int)(step * 4u));
-            bfb(_First, lower, (int*)((int)(step * 8u) + (nint)_First));
-            bfb((int*)((nint)_Mid - (int)(step * 4u)), _Mid, (int*)((int)(step * 4u) + (nint)_Mid));
+            MedianOfThree(_First, lower, (int*)((int)(step * 8u) + (nint)_First));
+            MedianOfThree((int*)((nint)_Mid - (int)(step * 4u)), _Mid, (int*)((int)(step * 4u) + (nint)_Mid));
             int* upper = (int*)((nint)_Last - (int)(step * 4u));
-            bfb((int*)((nint)_Last - (int)(step * 8u)), upper, _Last);
+            MedianOfThree((int*)((nint)_Last - (int)(step * 8u)), upper, _Last);
             // These three compare-and-swaps order lower, mid and upper, which leaves the median of
             // the three at *_Mid.
             if (*_Mid < *lower)
@@ -909,7 +909,7 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void bdt(int* _Left, int* _Right)
+    internal static void SwapInts(int* _Left, int* _Right)
     {
         int held;
         held = *_Left;
@@ -930,7 +930,7 @@ internal unsafe partial class Module1
     /// Builds a max-heap over the ints in place, so _First[0] ends as the largest. Parents are
     /// processed from count / 2 - 1 down to 0.
     /// </summary>
-    internal static void bdw(int* _First, int* _Last, int* __unnamed002, int* __unnamed003)
+    internal static void BuildMaxHeap(int* _First, int* _Last, int* differenceTag, int* valueTag)
     {
         int count = (int)((nint)_Last - (nint)_First >> 2);
         // parent and secondChild start one step ahead because the loop decrements them first. For
@@ -988,7 +988,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Insertion sort of an int range. Empty and one-element ranges are left unchanged.
     /// </summary>
-    internal static void bdy(int* _First, int* _Last, int* __unnamed002)
+    internal static void InsertionSortInts(int* _First, int* _Last, int* valueTag)
     {
         if (_First != _Last)
         {
@@ -1176,15 +1176,15 @@ internal unsafe partial class Module1
     /// <summary>
     /// Difference between two point iterators, counted in 28-byte records.
     /// </summary>
-    internal static int beo(std.point_iterator* iterator, std.point_const_iterator* _Right)
+    internal static int PointIteratorDifference(std.point_iterator* iterator, std.point_const_iterator* _Right)
     {
         return (*(int*)iterator - *(int*)_Right) / 28;
     }
-    internal static int bep(std.point_const_iterator* iterator, std.point_const_iterator* _Right)
+    internal static int PointIteratorDifference(std.point_const_iterator* iterator, std.point_const_iterator* _Right)
     {
         return (*(int*)iterator - *(int*)_Right) / 28;
     }
-    internal static std._Nonscalar_ptr_iterator_tag beq(std.point_iterator* iterator, Point3D** pointer)
+    internal static std._Nonscalar_ptr_iterator_tag PointPointerCategory(std.point_iterator* iterator, Point3D** pointer)
     {
         return default(std._Nonscalar_ptr_iterator_tag);
     }
@@ -1196,7 +1196,7 @@ internal unsafe partial class Module1
     /// Rotates a range of 28-byte point records in place by cycles. The number of cycles is the
     /// greatest common divisor of the total count and the shift.
     /// </summary>
-    internal static void bet(Point3D* _First, Point3D* _Mid, Point3D* _Last, int* __unnamed003, Point3D* __unnamed004)
+    internal static void RotatePointsByCycles(Point3D* _First, Point3D* _Mid, Point3D* _Last, int* differenceTag, Point3D* valueTag)
     {
         int shift = (int)(((nint)_Mid - (nint)_First) / 28);
         int total = (int)(((nint)_Last - (nint)_First) / 28);
@@ -1236,7 +1236,7 @@ internal unsafe partial class Module1
                 }
                 do
                 {
-                    bfw(hole, next);
+                    SwapPoints(hole, next);
                     hole = next;
                     int remaining = (int)(((nint)_Last - (nint)next) / 28);
                     // Steps shift records forward and wraps past _Last to the front. With 6
@@ -1363,26 +1363,26 @@ internal unsafe partial class Module1
     /// <summary>
     /// Orders the three ints so that their median lies at *_Mid.
     /// </summary>
-    internal static void bfb(int* _First, int* _Mid, int* _Last)
+    internal static void MedianOfThree(int* _First, int* _Mid, int* _Last)
     {
         if (*_Mid < *_First)
         {
-            bdt(_Mid, _First);
+            SwapInts(_Mid, _First);
         }
         if (*_Last < *_Mid)
         {
-            bdt(_Last, _Mid);
+            SwapInts(_Last, _Mid);
         }
         if (*_Mid < *_First)
         {
-            bdt(_Mid, _First);
+            SwapInts(_Mid, _First);
         }
     }
     /// <summary>
-    /// Sorts a max-heap such as bdw builds into ascending order. The largest value moves to the
-    /// end, the hole sifts from the top down to a leaf, and the displaced value climbs back.
+    /// Sorts a max-heap such as BuildMaxHeap builds into ascending order. The largest value moves
+    /// to the end, the hole sifts from the top down to a leaf, and the displaced value climbs back.
     /// </summary>
-    internal static void bdx(int* _First, int* _Last)
+    internal static void SortMaxHeap(int* _First, int* _Last)
     {
         int count = (int)((nint)_Last - (nint)_First >> 2);
         while (1 < count)
@@ -1418,9 +1418,10 @@ internal unsafe partial class Module1
         }
     }
     /// <summary>
-    /// Rotates ints so that *_Mid comes first, by cycles as bet does for point records.
+    /// Rotates ints so that *_Mid comes first, by cycles as RotatePointsByCycles does for point
+    /// records.
     /// </summary>
-    internal static void bey(int* _First, int* _Mid, int* _Last, int* __unnamed003, int* __unnamed004)
+    internal static void RotateIntsByCycles(int* _First, int* _Mid, int* _Last, int* differenceTag, int* valueTag)
     {
         int shift = (int)(_Mid - _First);
         int total = (int)(_Last - _First);
@@ -1446,7 +1447,7 @@ internal unsafe partial class Module1
                 int* next = start + shift == _Last ? _First : start + shift;
                 do
                 {
-                    bdt(hole, next);
+                    SwapInts(hole, next);
                     hole = next;
                     int remaining = (int)(_Last - next);
                     next = shift < remaining ? next + shift : _First + (shift - remaining);
@@ -1461,7 +1462,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Swaps two point records, index lists included.
     /// </summary>
-    internal static void bfw(Point3D* _Left, Point3D* _Right)
+    internal static void SwapPoints(Point3D* _Left, Point3D* _Right)
     {
         Point3D held = *_Left;
         *_Left = *_Right;

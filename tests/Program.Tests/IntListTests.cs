@@ -10,11 +10,11 @@ public unsafe class IntListTests
         std.ey* list = Heap.List(values);
         int* first = (int*)(*(int*)list);
         int* last = (int*)(*(int*)((nint)list + 4));
-        Module1.bbq(first, last);
-        Module1.bbr(first, last);
+        Module1.MakeHeap(first, last);
+        Module1.SortHeap(first, last);
         Assert.Equal(values.OrderBy(value => value).ToArray(), Heap.Ints(list));
-        Module1.bbq(last - 1, last);
-        Module1.bbr(last - 1, last);
+        Module1.MakeHeap(last - 1, last);
+        Module1.SortHeap(last - 1, last);
         Assert.Equal(values.Max(), *(last - 1));
     }
 

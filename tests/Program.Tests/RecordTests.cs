@@ -43,7 +43,7 @@ public unsafe class RecordTests
         *(int*)&first = (int)source;
         *(int*)&last = (int)(source + 3);
         Point3D* end = Module1.CopyPoints((std.point_list*)Module1.@new(16), first, last, copy);
-        Assert.Equal(3, Module1.bdj(copy, end));
+        Assert.Equal(3, Module1.PointDistance(copy, end));
         for (int i = 0; i < 3; i++)
         {
             Assert.Equal(Heap.Words(source + i, 3), Heap.Words(copy + i, 3));
@@ -61,7 +61,7 @@ public unsafe class RecordTests
     public void RotatingPointRecordsBringsMidToTheFront(int count, int mid)
     {
         Point3D* points = Heap.Points(count);
-        Point3D* result = Module1.bbl(points, points + mid, points + count);
+        Point3D* result = Module1.RotatePoints(points, points + mid, points + count);
         Assert.Equal((nint)(points + (mid % count == 0 ? 0 : count - mid)), (nint)result);
         for (int i = 0; i < count; i++)
         {

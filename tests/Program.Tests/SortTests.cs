@@ -22,7 +22,7 @@ public unsafe class SortTests
     {
         int* range = Heap.Range(values);
         std.int_pointer_pair* band = (std.int_pointer_pair*)Module1.@new(8);
-        Module1.bbp(band, range, range + values.Length);
+        Module1.PartitionInts(band, range, range + values.Length);
         int from = (int)((int*)(*(int*)band) - range);
         int to = (int)((int*)(*(int*)((nint)band + 4)) - range);
         int[] result = Heap.Words(range, values.Length);
@@ -40,7 +40,7 @@ public unsafe class SortTests
     {
         int[] values = { 4, 6, 1, 5, 0, 3 };
         int* range = Heap.Range(values);
-        Module1.bbs(range, range + 6);
+        Module1.InsertionSort(range, range + 6);
         Assert.Equal(values.OrderBy(value => value), Heap.Words(range, 6));
     }
 
@@ -51,7 +51,7 @@ public unsafe class SortTests
     {
         int[] values = Enumerable.Range(0, count).Select(i => i * 10).ToArray();
         int* range = Heap.Range(values);
-        Assert.Equal((nint)(range + count - mid), (nint)Module1.bbo(range, range + mid, range + count));
+        Assert.Equal((nint)(range + count - mid), (nint)Module1.RotateInts(range, range + mid, range + count));
         Assert.Equal(values.Skip(mid).Concat(values.Take(mid)), Heap.Words(range, count));
     }
 }
